@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// No behaviour yet; both methods are empty.
+/// </summary>
+public class EnemyAIBoss : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
