@@ -15,7 +15,7 @@ public class FnaFLightLink : MonoBehaviour {
 	
 		ThisUnit = this.gameObject;
 
-		allUnits = ThisUnit.GetComponentsInChildren<GameObject> ();
+		allUnits = System.Array.ConvertAll(ThisUnit.GetComponentsInChildren<Renderer> (), x => x.gameObject);
 
 	}
 	

@@ -1,0 +1,93 @@
+// Test helpers: each test builds its scene in code, wiring objects, tags and fields as the Inspector would,
+// then runs the engine stand-in's frame loop.
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.Characters.FirstPerson;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class SceneTest
+{
+    protected SceneTest()
+    {
+        EngineHost.Reset();
+    }
+
+    protected static GameObject Obj(string name, string tag = "Untagged", GameObject parent = null)
+    {
+        var go = new GameObject(name) { tag = tag };
+        if (parent != null) go.transform.parent = parent.transform;
+        return go;
+    }
+
+    /// <summary>An object with a collider: a unit box at its position.</summary>
+    protected static GameObject Solid(string name, string tag = "Untagged", GameObject parent = null)
+    {
+        GameObject go = Obj(name, tag, parent);
+        go.AddComponent<Collider>();
+        return go;
+    }
+
+    protected static T Text<T>(string name, string tag = "Untagged", GameObject parent = null) where T : Component, new() =>
+        Obj(name, tag, parent).AddComponent<T>();
+
+    protected static AudioClip Clip(float seconds, string name = "clip") =>
+        AudioClip.Create(name, (int)(seconds * 1000), 1, 1000, false);
+
+    protected static void Run(float seconds, float deltaTime = 0.1f) => EngineHost.Run(seconds, deltaTime);
+
+    /// <summary>The player as the levels have it: the Player with its controllers, and the main camera
+    /// at eye height, looking along +z, with PlayerControl, PlayerConversations and LookAtTargets;
+    /// the log canvas with PDADatabase and the tagged objects both look up.</summary>
+    protected sealed class Rig
+    {
+        public GameObject Player, Camera, Pda, TextBackground, PdaScreen, Fader, Crosshair, ItemPlacing;
+        public PlayerControl Control;
+        public PDADatabase Log;
+        public Text Notification;
+    }
+
+    protected static Rig PlayerRig()
+    {
+        var rig = new Rig();
+        rig.Player = Obj("Player", "Player");
+        rig.Player.AddComponent<CharacterController>();
+        rig.Player.AddComponent<FirstPersonController>();
+        rig.Player.AddComponent<AudioSource>();
+        rig.Player.AddComponent<PlayerHealth>();
+        rig.Camera = Obj("MainCamera", "MainCamera", rig.Player);
+        rig.Camera.transform.localPosition = new Vector3(0, 1, 0);
+        rig.Camera.AddComponent<Camera>();
+        rig.Camera.AddComponent<AudioSource>();
+        rig.ItemPlacing = Obj("ItemPlacing", "ItemPlacing", rig.Camera);
+        rig.ItemPlacing.transform.localPosition = new Vector3(0, 0, 1);
+
+        rig.Pda = Obj("PDACanvas", "PDACanvas");
+        rig.Pda.AddComponent<AudioSource>();
+        rig.TextBackground = Obj("TextBackground", "TextBackground");
+        rig.Notification = Text<Text>("TextNotification", "Untagged", rig.TextBackground);
+        rig.PdaScreen = Obj("PDAScreen", "PDAScreen", rig.Pda);
+        rig.Fader = Obj("FaderCanvas", "FaderCanvas");
+        rig.Crosshair = Obj("Crosshair", "CrosshairDot");
+        Text<Slider>("GameVolumeSlider", "GameVolumeSlider", rig.PdaScreen);
+        Text<Text>("CreditText", "CreditText", rig.PdaScreen);
+        rig.Log = rig.Pda.AddComponent<PDADatabase>();
+        rig.Log.TextWindow = Text<Text>("TextWindow", "Untagged", rig.PdaScreen);
+        rig.Log.TotalNumber = Text<Text>("TotalNumber", "Untagged", rig.PdaScreen);
+        rig.Log.LogImageShown = Text<Image>("LogImage", "Untagged", rig.PdaScreen);
+        rig.Log.ObjectScrolls = Obj("ObjectScrolls", "Untagged", rig.PdaScreen);
+        rig.Log.LogImages = new Sprite[20];
+        for (int i = 0; i < 20; i++) rig.Log.LogImages[i] = new Sprite();
+        GameObject entry = Obj("EntryPrefab");
+        entry.AddComponent<RectTransform>();
+        rig.Log.ButtonPrefab = entry.AddComponent<Button>();
+        Text<Text>("Label", "Untagged", entry);
+
+        rig.Control = rig.Camera.AddComponent<PlayerControl>();
+        rig.Control.TextNotification = rig.Notification;
+        rig.Camera.AddComponent<PlayerConversations>();
+        rig.Camera.AddComponent<LookAtTargets>();
+        return rig;
+    }
+}
