@@ -17,13 +17,22 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f, pitch = 1f, spatialBlend;
-        public bool loop, ignoreListenerPause, isPlaying;
+        public bool loop, ignoreListenerPause;
+        bool playing;
+        double oneShotsEnd;
         /// <summary>Every clip this source has started, in order (stand-in state for tests).</summary>
         public readonly List<AudioClip> played = new List<AudioClip>();
 
-        public void Play() { isPlaying = true; played.Add(clip); }
-        public void PlayOneShot(AudioClip oneShot) => played.Add(oneShot);
-        public void Stop() => isPlaying = false;
+        /// <summary>Also true while a one-shot still sounds, for its clip's length.</summary>
+        public bool isPlaying => playing || Time.unscaled < oneShotsEnd;
+        public void Play() { playing = true; played.Add(clip); }
+        public void PlayOneShot(AudioClip oneShot)
+        {
+            played.Add(oneShot);
+            if (oneShot != null) oneShotsEnd = Math.Max(oneShotsEnd, Time.unscaled + oneShot.length);
+        }
+        /// <summary>Cuts the one-shots too.</summary>
+        public void Stop() { playing = false; oneShotsEnd = 0; }
     }
 
     public static class AudioListener
@@ -330,6 +339,14 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction call) => listeners.Add(call);
         public void RemoveAllListeners() => listeners.Clear();
         public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
+
+        /// <summary>A copy made by Instantiate gets its own event with the same listeners, not the original's.</summary>
+        internal UnityEvent CopyForClone()
+        {
+            var copy = (UnityEvent)Activator.CreateInstance(GetType());
+            copy.listeners.AddRange(listeners);
+            return copy;
+        }
     }
 }
 

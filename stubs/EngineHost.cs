@@ -47,7 +47,7 @@ namespace UnityEngine
             Cursor.lockState = CursorLockMode.None; Cursor.visible = true;
             Application.openedUrls.Clear(); Application.quitRequested = false;
             Screen.fullScreen = true; QualitySettings.level = 3; RenderSettings.ambientIntensity = 1f;
-            SystemInfo.supportsImageEffects = true;
+            SystemInfo.supportsImageEffects = true; Graphics.lastBlitMaterial = null;
         }
 
         /// <summary>Runs one frame: pending Awakes, Starts, Update, LateUpdate, due coroutines and invokes,
@@ -143,6 +143,13 @@ namespace UnityEngine
                 if (!mb.destroyed) Send(mb, "OnApplicationQuit");
         }
 
+        /// <summary>The camera has rendered: OnRenderImage(source, destination) goes to the enabled scripts on its object.</summary>
+        public static void RenderImage(Camera camera, RenderTexture source, RenderTexture destination)
+        {
+            foreach (MonoBehaviour mb in camera.gameObject.components.OfType<MonoBehaviour>().ToArray())
+                if (camera.isActiveAndEnabled && mb.started && !mb.destroyed && mb.isActiveAndEnabled) Send(mb, "OnRenderImage", source, destination);
+        }
+
         internal static void LoadScene(string name)
         {
             sceneToLoad = name;
@@ -181,17 +188,17 @@ namespace UnityEngine
                 if (call.owner == owner && (method == null || call.method == method)) call.cancelled = true;
         }
 
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
         /// <summary>Calls a script's message by name, private or inherited; an IEnumerator result runs as a coroutine.</summary>
         internal static void Send(MonoBehaviour target, string name, params object[] args)
         {
-            if (!methods.TryGetValue((target.GetType(), name), out MethodInfo method))
+            if (!methods.TryGetValue((target.GetType(), name, args.Length), out MethodInfo method))
             {
                 for (Type t = target.GetType(); method == null && t != typeof(MonoBehaviour); t = t.BaseType)
                     method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                         .FirstOrDefault(m => m.Name == name && m.GetParameters().Length <= args.Length);
-                methods[(target.GetType(), name)] = method;
+                methods[(target.GetType(), name, args.Length)] = method;
             }
             if (method == null) return;
             object result;

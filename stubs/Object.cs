@@ -106,6 +106,7 @@ namespace UnityEngine
                             if (copy.GetValue(i) is Object e && map.TryGetValue(e, out Object m)) copy.SetValue(m, i);
                         f.SetValue(c, copy);
                     }
+                    else if (v is Events.UnityEvent ev) f.SetValue(c, ev.CopyForClone());
                     else if (v is IList list && v.GetType().IsGenericType && !f.FieldType.IsArray)
                     {
                         var copy = (IList)Activator.CreateInstance(v.GetType());
@@ -180,10 +181,12 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
 
-        public T GetComponentInChildren<T>()
+        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+
+        public T GetComponentInChildren<T>(bool includeInactive)
         {
             var found = new List<T>();
-            Collect(this, found);
+            Collect(this, found, includeInactive);
             return found.FirstOrDefault();
         }
 
@@ -195,13 +198,13 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        static void Collect<T>(GameObject go, List<T> found)
+        static void Collect<T>(GameObject go, List<T> found, bool includeInactive = false)
         {
-            if (!go.activeInHierarchy) return;
+            if (!includeInactive && !go.activeInHierarchy) return;
             foreach (Component c in go.components)
                 if (c is T t && !c.destroyed) found.Add(t);
             foreach (Transform child in go.transform.children)
-                Collect(child.gameObject, found);
+                Collect(child.gameObject, found, includeInactive);
         }
 
         public void SetActive(bool value)
@@ -275,6 +278,7 @@ namespace UnityEngine
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
+        public T GetComponentInChildren<T>(bool includeInactive) => gameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>() where T : Component => gameObject.GetComponentsInChildren<T>();
         public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 
