@@ -260,7 +260,7 @@ public class PDADatabase : MonoBehaviour
 		// Moves the button down 35 units per entry along its own axes. For example, the third
 		// entry sits 105 below the anchor.
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Exotic Butters";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Exotic Butters";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		// Each click of this button shows this entry's text and picture.
@@ -292,7 +292,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Blue Rock";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Blue Rock";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonRockBlueFunction);
@@ -317,7 +317,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Warrior Spooky";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Warrior Spooky";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonPictureSpookyFunction);
@@ -343,7 +343,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Sarsi";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Sarsi";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonCanSarsiFunction);
@@ -366,7 +366,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Mayonnaise";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Mayonnaise";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonMayonnaiseFunction);
@@ -389,7 +389,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Banana";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Banana";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonBananaFunction);
@@ -411,7 +411,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Toilet Roll";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Toilet Roll";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonToiletRollFunction);
@@ -433,7 +433,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Power Codes";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Power Codes";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonDialCodeFunction);
@@ -456,7 +456,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Starmap Clue 1";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Starmap Clue 1";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonPostItClue1Function);
@@ -478,7 +478,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Starmap Clue 2";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Starmap Clue 2";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonPostItClue2Function);
@@ -500,7 +500,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Plasma Gun";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Plasma Gun";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonPlasmaGunLogFunction);
@@ -522,7 +522,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Sparky Ball";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Sparky Ball";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonEnchantmentSparkyFunction);
@@ -545,7 +545,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Doc: Slender";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Doc: Slender";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonFolderSlendermanFunction);
@@ -567,7 +567,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Doc: SCP-173";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Doc: SCP-173";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonFolderSCP173Function);
@@ -589,7 +589,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Doc: Spooky";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Doc: Spooky";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonFolderSpookyFunction);
@@ -611,7 +611,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Doc: Specimen 2";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Doc: Specimen 2";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonFolderSpecimen2Function);
@@ -633,7 +633,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Doc: Specimen 4";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Doc: Specimen 4";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonFolderSpecimen4Function);
@@ -655,7 +655,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Doc: Specimen 8";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Doc: Specimen 8";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonFolderSpecimen8Function);
@@ -677,7 +677,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Doc: FnaF";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Doc: FnaF";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonFolderFnaFFunction);
@@ -699,7 +699,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
-		ButtonHolder.GetComponentInChildren<Text>().text = "Doc: Drone";
+		ButtonHolder.GetComponentInChildren<Text>(true).text = "Doc: Drone";
 		TotalItemsFound 		= ButtonCount;
 		TotalNumber.text 		= "" + TotalItemsFound + "/" + TotalItemsMax;
 		ButtonHolder.GetComponent<Button>().onClick.AddListener(ButtonFolderSparkyDroneFunction);
