@@ -1,0 +1,21 @@
+using Xunit;
+
+public class FnaFFunctionsFreddyTests : NightWatch
+{
+    void Freddy()
+    {
+        var c = Obj("Freddy").AddComponent<FnaFFunctionsFreddy>();
+        c.Freddys = Frames; c.FreddyKill = Kill;
+        c.MainLightButton = Switch.gameObject; c.DoorButtonRight = Right.gameObject; c.DoorButtonLeft = Left.gameObject;
+        c.FirstDeplay = 1; c.TimeMin = c.TimeMax = 2;
+    }
+
+    [Fact]
+    public void KillsThroughTheOpenDoor() => Kills(Freddy);
+
+    [Fact]
+    public void StartsOverAtAShutDoor() => Restarts(Freddy);
+
+    [Fact]
+    public void TheLightScaresItBack() => Scared(Freddy);
+}

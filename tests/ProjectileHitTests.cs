@@ -1,0 +1,36 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ProjectileHitTests : SceneTest
+{
+    [Fact]
+    public void ShotsFiredByTheWeaponBringADroneDown()
+    {
+        Rig rig = PlayerRig();
+        GameObject gun = Obj("Gun", "Untagged", rig.Camera), barrel = Obj("Barrel", "Untagged", gun);
+        barrel.AddComponent<AutoMove>();
+        GameObject shot = Solid("Shot", "Shot");
+        shot.AddComponent<ProjectileHit>();
+        var weapon = gun.AddComponent<WeaponFunction>();
+        weapon.ProjectileSpawnPoint = gun; weapon.Projectile = shot; weapon.AnimatedPart = barrel;
+        GameObject drone = Solid("Drone"), wall = Solid("Wall");
+        drone.GetComponent<Collider>().isTrigger = wall.GetComponent<Collider>().isTrigger = true;
+        var health = drone.AddComponent<EnemyHealthRegular>();
+        health.Health = 20;
+        health.DeathEffect = Obj("Spark");
+        Run(0.5f);
+        for (int i = 0; i < 2; i++)
+        {
+            Input.PressMouseButton(0);
+            EngineHost.Frame();
+            GameObject fired = GameObject.FindGameObjectsWithTag("Shot").Last();
+            Assert.NotSame(shot, fired);
+            EngineHost.Touch(fired, wall);
+            EngineHost.Touch(fired, drone);
+        }
+        Assert.Equal(0f, health.Health);
+        Run(0.5f);
+        Assert.False(drone);
+    }
+}
