@@ -8,8 +8,9 @@ public class Level3SpookyTests : SceneTest
     public void CodeRoomsDialsShowHuntAndExit()
     {
         var rig = PlayerRig();
-        var level = LevelWiring.Level<Level3Spooky>();
-        LevelWiring.Fader(level.FaderScreen);
+        rig.Control.InLevel3 = true;
+        var level = Inspector.Wire(Obj("Level3", "GameMechanic").AddComponent<Level3Spooky>(), 1f);
+        Inspector.Fader(level.FaderScreen);
         level.RoomUsed = null;
         level.SpookyRoomFinalTele.SetActive(false);
         level.SpookyCobbleRooms[0].tag = "Cobble";
@@ -17,14 +18,15 @@ public class Level3SpookyTests : SceneTest
         level.WarpingPrefab.tag = "Warp";
         level.SpookyUnit.AddComponent<NavMeshAgent>();
         level.CameraSpookyShock.AddComponent<Camera>();
-        level.LightGroup[0].AddComponent<Light>();
-        level.PowerLines.AddComponent<Renderer>();
+        foreach (GameObject l in level.LightGroup) l.AddComponent<Light>();
         var dials = new[] { level.Dial1, level.Dial2, level.Dial3, level.Dial4 };
         for (int i = 0; i < 4; i++) Dial(dials[i], i);
         level.Specimen2.AddComponent<NavMeshAgent>().enabled = false;
         level.Specimen2.AddComponent<SpecimenAI>().SpecimenSounds = new[] { Clip(1f) };
         level.Location1.transform.position = new Vector3(5, 0, 9);
-        TriggerObjects zone = LevelWiring.Zone("SpecimenZone");
+        GameObject door = Solid("Door", "SpookyDoor");
+        door.AddComponent<AudioSource>();
+        TriggerObjects zone = Inspector.Zone("SpecimenZone");
         zone.isLevel3Spooky = zone.isSpecimen2 = zone.isLocation1 = true;
         EngineHost.Frame(0.1f);
         Assert.Equal($"{level.Code1}  {level.Code2}  {level.Code3}", level.IndicatorPuzzle.text);
@@ -40,25 +42,24 @@ public class Level3SpookyTests : SceneTest
 
         for (int room = 1; room <= 80; room++)
         {
-            level.FadingIntoRooms();
-            Run(1.4f);
-            if (room == 1) Assert.Equal(2, LevelWiring.Count("Cobble"));
-            if (room == 50) Assert.True(level.RoomNumber == 2050 && level.SpookyFinalRoom.activeSelf && LevelWiring.Count("Cobble") == 1);
-            if (room == 51) Assert.True(LevelWiring.Count("Castle") == 2 && level.SpookyFinalRoom == null);
+            Inspector.Click(Object.Instantiate(door)); // each room has its own door
+            Run(1.3f);
+            if (room == 1) Assert.Equal(2, Inspector.Count("Cobble"));
+            if (room == 50) Assert.True(level.RoomNumber == 2050 && level.SpookyFinalRoom.activeSelf && Inspector.Count("Cobble") == 1);
+            if (room == 51) Assert.True(Inspector.Count("Castle") == 2 && level.SpookyFinalRoom == null);
         }
         Assert.Equal("ROOM  2080", level.RoomNumberText.text);
-        Assert.True(level.SpookyRoomFinalTele.activeSelf && LevelWiring.Count("Castle") == 1);
+        Assert.True(level.SpookyRoomFinalTele.activeSelf && Inspector.Count("Castle") == 1);
         Assert.Equal(level.SpookyAmbient1, level.AmbientSoundUnit.GetComponent<AudioSource>().clip);
         Assert.Equal(new Vector3(0, 1, 0), rig.Player.transform.position);
 
-        // The dials turn to 2, 5, 3, 7 as PlayerControl's click does; every count before the last leaves the power on.
+        // Clicks turn the dials to 2, 5, 3, 7; every count before the last leaves the power on.
         int[] turns = { 2, 5, 3, 7 };
         for (int i = 0; i < 4; i++)
             for (int t = 0; t < turns[i]; t++)
             {
                 Assert.Equal(level.GlowGreenTexture, level.PowerLines.GetComponent<Renderer>().material);
-                dials[i].GetComponent<RotateDials>().RotationTime();
-                level.PowerControl();
+                Inspector.Click(dials[i]);
             }
         Assert.Equal(level.GlowRedTexture, level.PowerLines.GetComponent<Renderer>().material);
         Assert.False(level.PowerBeams.activeSelf || level.Dial4.GetComponent<Collider>().enabled);
@@ -77,7 +78,7 @@ public class Level3SpookyTests : SceneTest
         Run(4f);
         Assert.True(level.CameraExit.activeSelf && level.SpookyDoorOpen.activeSelf);
         Run(3f);
-        Assert.Equal(1 + 2 + 6, LevelWiring.Count("Warp")); // the prefab, the hunt's two, the exit's six
+        Assert.Equal(1 + 2 + 6, Inspector.Count("Warp")); // the prefab, the hunt's two, the exit's six
         Run(1f);
         Assert.Equal("Level6Prison", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }
@@ -85,6 +86,7 @@ public class Level3SpookyTests : SceneTest
     static void Dial(GameObject dial, int i)
     {
         dial.AddComponent<Collider>();
+        dial.tag = "Dial";
         var r = dial.AddComponent<RotateDials>();
         r.isDial1 = i == 0; r.isDial2 = i == 1; r.isDial3 = i == 2; r.isDial4 = i == 3;
     }

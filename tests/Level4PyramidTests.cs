@@ -6,9 +6,9 @@ public class Level4PyramidTests : SceneTest
 {
     static Level4Pyramid Scene(bool isLevel4)
     {
-        var level = LevelWiring.Level<Level4Pyramid>();
+        var level = Inspector.Wire(Obj("Level4", "GameMechanic").AddComponent<Level4Pyramid>(), 1f);
         level.isLevel4 = isLevel4;
-        LevelWiring.Fader(level.FaderScreen);
+        Inspector.Fader(level.FaderScreen);
         level.WarpingPrefab.tag = "Warp";
         level.SandCubePrefab.tag = "Sand";
         Obj("CubeSpot", "CubeGenerator");
@@ -21,7 +21,7 @@ public class Level4PyramidTests : SceneTest
 
     static TriggerObjects Zone(Rig rig, string name)
     {
-        TriggerObjects zone = LevelWiring.Zone(name);
+        TriggerObjects zone = Inspector.Zone(name);
         zone.isAudioNotificaiton = true;
         zone.AudioInformation = new[] { Clip(1f), Clip(1f) };
         zone.TextBackground = rig.TextBackground;
@@ -44,7 +44,7 @@ public class Level4PyramidTests : SceneTest
         Assert.True(level.BigRock.GetComponent<Rigidbody>().isKinematic && !walker.enabled);
         Assert.InRange(GameObject.FindGameObjectsWithTag("Sand")[1].transform.localScale.z, 3f, 5f);
         Run(1.1f);
-        Assert.Equal(1 + 6, LevelWiring.Count("Warp"));
+        Assert.Equal(1 + 6, Inspector.Count("Warp"));
         Run(9f);
         Assert.True(walker.enabled && !level.Widescreen.activeSelf);
         Assert.Equal("GAME SAVED", level.TextNotification.text);
@@ -88,7 +88,7 @@ public class Level4PyramidTests : SceneTest
         var rig = PlayerRig();
         var level = Scene(false);
         Run(15f);
-        Assert.Equal(1, LevelWiring.Count("Warp"));
+        Assert.Equal(1, Inspector.Count("Warp"));
         Assert.True(level.Widescreen.activeSelf && !rig.Player.GetComponent<CharacterController>().enabled);
     }
 }

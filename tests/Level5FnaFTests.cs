@@ -40,7 +40,8 @@ public abstract class NightWatch : SceneTest
         L.Loading = Obj("Loading"); L.WideScreen = Obj("WideScreen");
         L.TextBackground = R.TextBackground; L.TextNotification = R.Notification;
         L.Ambient = With<AudioSource>(Obj("Ambient")); L.AmbientMusic = With<AudioSource>(Obj("Music"));
-        L.DeskPhone = Solid("DeskPhone", "DeskPhone"); L.Fan = With<AutoMove>(Obj("Fan"));
+        L.DeskPhone = With<AudioSource>(Solid("DeskPhone", "DeskPhone")); L.Fan = With<AutoMove>(Obj("Fan"));
+        L.DeskPhone.GetComponent<AudioSource>().Play(); // it rings from the start
         L.SecurityCameraGroup = Cams; L.HeadSet = Objs("Head", 2);
         L.RandomSPCGroup = Obj("SPCGroup");
         var spc = L.RandomSPCGroup.AddComponent<RandomSetActive>();
@@ -152,24 +153,25 @@ public class Level5FnaFTests : NightWatch
         Assert.False(L.DeskPhone.GetComponent<Collider>().enabled);
         Run(9);
         Assert.True(L.DeskPhone.GetComponent<Collider>().enabled);
+        Inspector.Click(L.DeskPhone); Assert.False(L.DeskPhone.GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]
     public void SecurityCamerasWrapAndUsePower()
     {
-        EngineHost.Frame(0.1f);
-        L.CheckCameraRight();
+        GameObject left = Solid("Left", "SecurityCameraLeft"), right = Solid("Right", "SecurityCameraRight"), view = Solid("Switch", "SecurityCameraSwitch");
+        Inspector.Click(right);
         Assert.DoesNotContain(Cams, c => c.activeSelf);
-        L.SecurityButtons();
+        Inspector.Click(view);
         Assert.True(Cams[0].activeSelf);
         Assert.Equal(4, Power.TimeDrain);
         Assert.Equal(0.4f, Power.UsageLevel.transform.localScale.x, 4);
-        L.CheckCameraLeft();
+        Inspector.Click(left);
         Assert.True(Cams[4].activeSelf);
-        L.CheckCameraRight();
-        L.CheckCameraRight();
+        Inspector.Click(right);
+        Inspector.Click(right);
         Assert.Equal(new[] { false, true, false, false, false }, Array.ConvertAll(Cams, c => c.activeSelf));
-        L.SecurityButtons();
+        Inspector.Click(view);
         Assert.False(Cams[1].activeSelf);
         Assert.Equal(5, Power.TimeDrain);
         Assert.Equal(0.3f, Power.UsageDrain, 4);

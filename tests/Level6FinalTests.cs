@@ -7,15 +7,15 @@ public class Level6FinalTests : SceneTest
     public void IntroBossArrivalWavesAndTheBossBroughtDownToFinalScene()
     {
         var rig = PlayerRig();
-        var level = LevelWiring.Level<Level6Final>();
+        var level = Inspector.Wire(Obj("Level6", "GameMechanic").AddComponent<Level6Final>(), 1f);
         level.isLevel6 = true;
-        LevelWiring.Fader(level.FaderScreen);
+        Inspector.Fader(level.FaderScreen);
         Obj("RippleSpot", "SpookyRippleSpawns");
         level.WarpingPrefab.tag = "Warp";
         level.SpookyRipplePrefab.tag = "Ripple";
         level.Sparkyv1ProjectilePrefab.tag = "Sparky";
         level.ExplosionPrefabs.tag = "Boom";
-        GameObject shot = LevelWiring.Part("Shot", "Shot");
+        GameObject shot = Inspector.Part("Shot", "Shot");
         foreach (GameObject gun in new[] { level.SpookyGun1, level.SpookyGun2, level.SpookyGun3, level.SpookyGun4, level.GunPort1, level.GunPort2, level.GunBeam1 })
             gun.AddComponent<EnemyAIWeapons>().ProjectileBullet = shot;
         GameObject boss = level.SpookyBoss;
@@ -25,7 +25,7 @@ public class Level6FinalTests : SceneTest
         var eyes = Obj("Head", "Untagged", boss).AddComponent<LookAtTargets>();
         var health = boss.AddComponent<EnemyHealth>();
         health.EnemyHealthBar = Obj("HealthBar");
-        TriggerObjects arrival = LevelWiring.Zone("Arrival");
+        TriggerObjects arrival = Inspector.Zone("Arrival");
         arrival.isLevel6Final = true;
         CharacterController walker = rig.Player.GetComponent<CharacterController>();
 
@@ -33,7 +33,7 @@ public class Level6FinalTests : SceneTest
         Assert.Equal(5, PlayerPrefs.GetInt("LoadLevel"));
         Assert.False(walker.enabled || move.enabled || level.SpookyGun1.activeSelf || level.Weapon.activeSelf);
         Run(1.1f);
-        Assert.Equal(1 + 6, LevelWiring.Count("Warp"));
+        Assert.Equal(1 + 6, Inspector.Count("Warp"));
         Run(4f);
         Assert.True(walker.enabled && !level.Widescreen.activeSelf);
         Assert.Contains(level.IntroAudio, rig.Player.GetComponent<AudioSource>().played);
@@ -44,13 +44,13 @@ public class Level6FinalTests : SceneTest
         Assert.True(level.AmbientMusic1.activeSelf && !level.CrystalSound.activeSelf);
         Run(29f);
         Assert.True(level.SpookyGun3.activeSelf && rig.Camera.activeSelf && walker.enabled && !move.enabled);
-        Assert.True(boss.transform.position.z > 20f && LevelWiring.Count("Shot") > 3);
+        Assert.True(boss.transform.position.z > 20f && Inspector.Count("Shot") > 3);
         Run(22.5f);
         Assert.True(level.Weapon.activeSelf);
         Run(16.5f);
-        Assert.InRange(LevelWiring.Count("Ripple"), 1 + 4, 1 + 7);
+        Assert.InRange(Inspector.Count("Ripple"), 1 + 4, 1 + 7);
         Run(6f);
-        Assert.True(LevelWiring.Count("Sparky") > 1);
+        Assert.True(Inspector.Count("Sparky") > 1);
         Run(15f);
         Assert.Equal(level.Ship, eyes.LookAtUnit);
         Run(3.5f);
@@ -62,12 +62,12 @@ public class Level6FinalTests : SceneTest
         // One hit short, regeneration keeps the boss up; the rest of the hits bring it down.
         for (int i = 0; i < 1999; i++) health.TakenDamage();
         Run(1f);
-        Assert.Equal(1, LevelWiring.Count("Boom"));
+        Assert.Equal(1, Inspector.Count("Boom"));
         for (int i = 0; i < 2000; i++) health.TakenDamage();
         Run(3f);
-        Assert.True(LevelWiring.Count("Boom") > 1 + 4 && rig.Log.isDisabled);
+        Assert.True(Inspector.Count("Boom") > 1 + 4 && rig.Log.isDisabled);
         Run(1.4f);
-        Assert.True(LevelWiring.Count("Warp") >= 1 + 6 + 6 && level.FaderScreen.GetComponent<FaderScreen>().FadeToBlack);
+        Assert.True(Inspector.Count("Warp") >= 1 + 6 + 6 && level.FaderScreen.GetComponent<FaderScreen>().FadeToBlack);
         Run(1f);
         Assert.Equal("FinalScene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
     }

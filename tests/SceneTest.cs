@@ -1,5 +1,8 @@
 // Test helpers: each test builds its scene in code, wiring objects, tags and fields as the Inspector would,
 // then runs the engine stand-in's frame loop.
+using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.Characters.FirstPerson;
@@ -90,4 +93,70 @@ public abstract class SceneTest
         rig.Camera.AddComponent<LookAtTargets>();
         return rig;
     }
+}
+
+/// <summary>Fills a level script's unset public fields as its scene does: each GameObject an object named after
+/// the field with a Renderer, an AudioSource and an Animation (an array: two), each Transform, Text or Image
+/// one too, each Material one (an array: six) and each clip the given length; the script gets an AudioSource.</summary>
+static class Inspector
+{
+    public static T Wire<T>(T script, float clipSeconds = 5f) where T : MonoBehaviour
+    {
+        if (script.GetComponent<AudioSource>() == null) script.gameObject.AddComponent<AudioSource>();
+        foreach (FieldInfo f in typeof(T).GetFields())
+        {
+            Type t = f.FieldType;
+            object v = f.GetValue(script);
+            if (v != null && !(v is Array a && a.Length == 0)) continue;
+            v = t == typeof(GameObject) ? Part(f.Name)
+                : t == typeof(GameObject[]) ? new[] { Part(f.Name), Part(f.Name) }
+                : t == typeof(Transform) ? Part(f.Name).transform
+                : t == typeof(Text) ? Part(f.Name).AddComponent<Text>()
+                : t == typeof(Image) ? Part(f.Name).AddComponent<Image>()
+                : t == typeof(Material) ? new Material { name = f.Name }
+                : t == typeof(Material[]) ? Enumerable.Range(0, 6).Select(i => new Material { name = f.Name + i }).ToArray()
+                : t == typeof(AudioClip) ? AudioClip.Create(f.Name, (int)(clipSeconds * 1000), 1, 1000, false)
+                : (object)null;
+            if (v != null) f.SetValue(script, v);
+        }
+        return script;
+    }
+
+    public static GameObject Part(string name, string tag = "Untagged")
+    {
+        var go = new GameObject(name) { tag = tag };
+        go.AddComponent<Renderer>();
+        go.AddComponent<AudioSource>();
+        go.AddComponent<Animation>();
+        return go;
+    }
+
+    /// <summary>A FaderScreen on the object, fading its own Image.</summary>
+    public static void Fader(GameObject go)
+    {
+        var fader = go.AddComponent<FaderScreen>();
+        fader.UsedImage = go.AddComponent<Image>();
+        fader.FaderSpeed = 0.05f;
+    }
+
+    /// <summary>The player's left click on the object, held just in front of the main camera (nearer than anything else on the ray).</summary>
+    public static void Click(GameObject target)
+    {
+        Vector3 was = target.transform.position;
+        target.transform.position = Camera.main.transform.position + new Vector3(0, 0, 0.6f);
+        Input.PressMouseButton(0);
+        EngineHost.Frame(0.1f);
+        if (target) target.transform.position = was;
+    }
+
+    /// <summary>A trigger zone with an AudioSource, as the levels place them.</summary>
+    public static TriggerObjects Zone(string name)
+    {
+        GameObject go = Part(name);
+        go.AddComponent<Collider>().isTrigger = true;
+        return go.AddComponent<TriggerObjects>();
+    }
+
+    /// <summary>Active objects with the tag: a prefab tagged in the test and its copies.</summary>
+    public static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 }

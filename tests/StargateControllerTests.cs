@@ -70,7 +70,7 @@ public class StargateControllerTests : SceneTest
         Scene();
         for (int i = 0; i < 3; i++) LeftClick();
         Assert.Equal("147", unit.CodeEntered);
-        gate.ActivateGate();
+        Inspector.Click(gate.gameObject);
         Assert.True(gate.GateDialing);
         Run(20f);
         Assert.False(gate.GateDialing);
@@ -79,7 +79,7 @@ public class StargateControllerTests : SceneTest
         var sound = ambient.GetComponent<AudioSource>().played;
         Assert.Contains(gate.StargateOpen, sound);
         Assert.Contains(level.AutoCue, sound);
-        gate.ActivateGate();
+        Inspector.Click(gate.gameObject);
         Assert.False(gate.GateActive);
         Run(2f);
         Assert.False(water.activeSelf);
@@ -91,7 +91,7 @@ public class StargateControllerTests : SceneTest
     {
         Scene();
         unit.CodeEntered = "147";
-        gate.ActivateGate();
+        Inspector.Click(gate.gameObject);
         Run(20f);
         Assert.True(water.activeSelf);
         Run(45f);
@@ -107,7 +107,7 @@ public class StargateControllerTests : SceneTest
         Scene();
         LeftClick();
         Assert.False(buttons[0].GetComponent<Collider>().enabled);
-        gate.ActivateGate();
+        Inspector.Click(gate.gameObject);
         Assert.False(gate.GateActive);
         Assert.Null(unit.CodeEntered);
         Assert.True(buttons[0].GetComponent<Collider>().enabled);
@@ -122,14 +122,14 @@ public class StargateControllerTests : SceneTest
         Scene();
         Vector3 open = new Vector3(0.03f, 0.03f, 0.03f);
         Assert.Equal(open, shield.ShieldTop.transform.localScale);
-        shield.ActivateShield();
+        Inspector.Click(shield.gameObject);
         Assert.False(shield.GetComponent<Collider>().enabled);
         Assert.Contains(shield.ShieldClosing, ambient.GetComponent<AudioSource>().played);
         Run(10f);
         Assert.Equal(Vector3.one, shield.ShieldLeft.transform.localScale);
         Assert.True(shield.DisableEffect);
         Assert.True(shield.GetComponent<Collider>().enabled);
-        shield.ActivateShield();
+        Inspector.Click(shield.gameObject);
         Run(10f);
         Assert.Equal(open, shield.ShieldBottom.transform.localScale);
         Assert.False(shield.DisableEffect);

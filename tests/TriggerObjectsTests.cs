@@ -7,7 +7,7 @@ public class TriggerObjectsTests : SceneTest
     public void LockedDoorNoticePlaysBothClipsThenShowsTheObjective()
     {
         var rig = PlayerRig();
-        TriggerObjects zone = LevelWiring.Zone("LockedDoor");
+        TriggerObjects zone = Inspector.Zone("LockedDoor");
         zone.isAudioNotificaiton = zone.isLevel2LockedDoor = true;
         zone.AudioInformation = new[] { Clip(2f, "second"), Clip(1f, "first") };
         zone.TextBackground = rig.TextBackground;
@@ -33,7 +33,7 @@ public class TriggerObjectsTests : SceneTest
     {
         var rig = PlayerRig();
         GameObject sign = Obj("StarSign", "StarSign");
-        TriggerObjects zone = LevelWiring.Zone("StarShow");
+        TriggerObjects zone = Inspector.Zone("StarShow");
         zone.isLevel4StarShow = true;
         EngineHost.Frame(0.1f);
         Assert.False(sign.activeSelf);
