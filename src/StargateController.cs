@@ -362,6 +362,7 @@ public class StargateController : MonoBehaviour {
         // by itself 55 seconds later.
         GateDialing = false;
         yield return new WaitForSeconds(55);
+        gameObject.GetComponent<StargateController>().GateActive = false;
         Stargate.GetComponent<AudioSource>().Stop();
         Stargate.GetComponent<AudioSource>().PlayOneShot(StargateClosing);
         yield return new WaitForSeconds(1.6f);

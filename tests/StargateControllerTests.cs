@@ -99,6 +99,10 @@ public class StargateControllerTests : SceneTest
         Run(10f);
         Assert.False(water.activeSelf);
         Assert.Contains(gate.StargateClosing, ambient.GetComponent<AudioSource>().played);
+        unit.CodeEntered = "147";
+        Inspector.Click(gate.gameObject);
+        Run(20f);
+        Assert.True(water.activeSelf);
     }
 
     [Fact]
