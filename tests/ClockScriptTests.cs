@@ -17,9 +17,9 @@ public class ClockScriptTests : SceneTest
     [Fact]
     public void ShowsHoursAndMinutesAndWrapsAt24()
     {
-        Text night = Clock(0), late = Clock(23 * 3600);
+        Text night = Clock(12 * 3600), late = Clock(23 * 3600);
         Run(6.5f);
-        Assert.Equal("1:05", night.text);
+        Assert.Equal("13:05", night.text);
         Assert.Equal("0:05", late.text);
     }
 }
