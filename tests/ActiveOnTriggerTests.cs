@@ -17,7 +17,9 @@ public class ActiveOnTriggerTests : NightWatch
         Assert.Equal(0.4f, Power.UsageLevel.transform.localScale.x, 4);
         Assert.True(Switch.CanScareAway);
         Assert.Equal(new[] { Switch.AudioChoice }, Switch.GetComponent<AudioSource>().played);
-        Run(1.1f);
+        Run(0.8f);
+        Assert.True(Switch.CanScareAway);
+        Run(0.3f);
         Assert.False(Switch.CanScareAway);
         Aim();
         Assert.False(Switch.ItemToUse.activeSelf);

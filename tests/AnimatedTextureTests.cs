@@ -33,10 +33,15 @@ public class AnimatedTextureTests : SceneTest
         t.isRandomPositions = true; t.CounterPosition = 4;
         Run(0.9f);
         Assert.Equal(0f, r.material.GetTextureOffset("_MainTex").x);
+        for (int c = 0; c < 4; c++)
+        {
+            t.CounterPosition = c;
+            EngineHost.Frame();
+            Vector2 o = r.material.GetTextureOffset("_MainTex");
+            Assert.Equal(c < 2 ? Time.time : -Time.time, o.x, 3);
+            Assert.Equal(c % 2 == 0 ? Time.time / 2 : -Time.time / 2, o.y, 3);
+        }
         Run(3f);
-        Vector2 o = r.material.GetTextureOffset("_MainTex");
         Assert.InRange(t.CounterPosition, 0, 3);
-        Assert.Equal(Time.time, System.Math.Abs(o.x), 1);
-        Assert.Equal(Time.time / 2, System.Math.Abs(o.y), 1);
     }
 }

@@ -37,9 +37,12 @@ public class DoorButtonFunctionTests : SceneTest
     }
 
     [Fact]
-    public void LockedButtonPlaysLockedSoundAndDoorStays()
+    public void LockedOrFarButtonLeavesDoorShut()
     {
         DoorButtonFunction b = Button(true);
+        EngineHost.Click(b.gameObject);
+        b.isLocked = false;
+        b.transform.position = new Vector3(0, 0, 2.5f);
         EngineHost.Click(b.gameObject);
         Run(1.5f);
         Assert.Equal(new[] { b.Locked }, b.GetComponent<AudioSource>().played);

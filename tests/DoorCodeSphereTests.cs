@@ -34,7 +34,7 @@ public class DoorCodeSphereTests : SceneTest
             s.Indicator = indicator; s.GlowRedTexture = red; s.GlowGreenTexture = green;
         }
         EngineHost.Frame();
-        int[] clicks = { 1, 2, 2 };
+        int[] clicks = { 37, 2, 2 };
         for (int i = 0; i < 3; i++)
             for (int c = 0; c < clicks[i]; c++) EngineHost.Click(disks[i]);
         Assert.Equal(new Vector3(0, 0, 20), disks[1].transform.localEulerAngles);

@@ -34,13 +34,16 @@ public class DoorSlideFunctionTests : SceneTest
     }
 
     [Fact]
-    public void LockedDoorDoesNotMove()
+    public void LockedOrFarDoorDoesNotMove()
     {
         DoorSlideFunction d = Door(true);
         EngineHost.Click(d.gameObject);
         d.DoorFunctionRemoteAccess();
+        d.isLocked = false;
+        d.transform.position = new Vector3(0, 0, 2.5f);
+        EngineHost.Click(d.gameObject);
         Run(1.5f);
-        Assert.Equal(1.5f, d.transform.position.z);
+        Assert.Equal(2.5f, d.transform.position.z);
         Assert.Empty(d.GetComponent<AudioSource>().played);
     }
 }

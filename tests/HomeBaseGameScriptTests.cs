@@ -50,7 +50,9 @@ public class HomeBaseGameScriptTests : SceneTest
         EngineHost.Frame();
         Assert.False(rig.Player.GetComponent<CharacterController>().enabled);
         Assert.True(home.FaderScreen.GetComponent<FaderScreen>().FadeToClear);
-        Run(1.1f);
+        Run(0.8f);
+        Assert.False(rig.Player.GetComponent<CharacterController>().enabled);
+        Run(0.3f);
         Assert.Equal(6, Warps);
         Assert.True(rig.Player.GetComponent<CharacterController>().enabled);
 

@@ -10,10 +10,14 @@ public class Level0IntroGameScriptTests : SceneTest
     public void PlanetsGoAtFifteenAndFortyFiveThenBlackAndPlanetOrbit()
     {
         Level0IntroGameScript intro = Intro(50f);
-        Run(15.05f);
+        Run(14.5f);
+        Assert.True(intro.Jupitor.activeSelf);
+        Run(0.55f);
         Assert.False(intro.Sun.activeSelf || intro.Earth.activeSelf || intro.Moon.activeSelf || intro.Jupitor.activeSelf);
         Assert.True(intro.Saturn.activeSelf);
-        Run(30f);
+        Run(29.5f);
+        Assert.True(intro.Saturn.activeSelf);
+        Run(0.5f);
         Assert.False(intro.Saturn.activeSelf);
         Assert.True(intro.Sakuranbo.activeSelf);
         Assert.False(intro.CanvasBlack.activeSelf);

@@ -54,10 +54,14 @@ public class Level2SCP173BScriptTests : SceneTest
         AudioSource ambient = level.Ambient.GetComponent<AudioSource>();
         Assert.True(ambient.isPlaying && ambient.clip == level.SCPChase);
         Assert.False(level.SCP173BGroup.GetComponent<NavMeshAgent>().enabled);
-        Run(12f);
+        rig.Player.transform.position = new Vector3(1, 0, 2);
+        Run(11f);
+        Assert.False(CanMove);
+        Run(1f);
         Assert.True(CanMove && level.MainCamera.activeSelf);
         Assert.Equal(-3f, level.SCPDoor.transform.position.z, 3);
         Assert.True(level.SCP173BGroup.GetComponent<NavMeshAgent>().enabled);
+        Assert.Equal(rig.Player.transform.position, level.SCP173BGroup.GetComponent<NavMeshAgent>().destination);
         Assert.Equal("Running", level.SCP173B.GetComponent<Animation>().playing);
 
         GameObject exit = Solid("Exit", "NewTeleportButton");

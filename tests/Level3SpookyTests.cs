@@ -73,6 +73,7 @@ public class Level3SpookyTests : SceneTest
         Assert.Equal("CellOpen", level.ContainmentCell.GetComponent<Animation>().playing);
         Assert.False(level.FollowCamera);
         Assert.Equal(2.8f, level.SpookyUnit.GetComponent<NavMeshAgent>().speed);
+        Assert.Equal(rig.Player.transform.position, level.SpookyUnit.GetComponent<NavMeshAgent>().destination);
 
         level.ExitGameWithSpookyScene();
         Run(4f);

@@ -61,6 +61,7 @@ public class Level4PyramidTests : SceneTest
         Assert.Equal("FloorSmash", level.SCP173BBody.GetComponent<Animation>().playing);
         Run(11f);
         Assert.False(level.BigRock.GetComponent<Rigidbody>().isKinematic);
+        Assert.True(level.OrbitCamera.activeSelf);
         Run(5f);
         Assert.True(!level.BigRock.activeSelf && rig.Camera.activeSelf && !level.OrbitCamera.activeSelf && walker.enabled);
 
@@ -70,6 +71,7 @@ public class Level4PyramidTests : SceneTest
         Assert.Equal(new Vector3(0, 53, 73), level.SCP173B.transform.position);
         Run(8f);
         Assert.True(level.BigRockGround.activeSelf && !level.SCP173B.activeSelf);
+        Assert.True(level.SCP173B.GetComponent<NavMeshAgent>().enabled);
         Run(4f);
         Assert.Equal(new Vector3(2, 53, 55), rig.Player.transform.position);
         Assert.True(walker.enabled && rig.Camera.activeSelf);

@@ -114,11 +114,13 @@ public abstract class NightWatch : SceneTest
         Reloaded();
     }
 
-    /// <summary>With both doors shut the creature goes back to frame 0 and comes again after 5 s.</summary>
+    /// <summary>With its side's door shut the creature goes back to frame 0 and comes again after 5 s.</summary>
     protected void Restarts(Action wire)
     {
         wire();
-        Run(7.5f);
+        Run(5.5f);
+        EngineHost.Click((Frames[2].activeSelf ? Left : Right).gameObject); // the other side's door open
+        Run(2);
         Assert.True(Frames[0].activeSelf);
         Assert.False(Kill.activeSelf);
         Run(7.3f);

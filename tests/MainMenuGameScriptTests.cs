@@ -30,7 +30,7 @@ public class MainMenuGameScriptTests : SceneTest
     }
 
     [Fact]
-    public void LoadOpensTheSavedLevelAndNothingWithoutASave()
+    public void LoadOpensEachSavedLevelAndNothingWithoutASave()
     {
         MainMenuGameScript menu = Menu();
         menu.ButtonLoad();
@@ -38,11 +38,13 @@ public class MainMenuGameScriptTests : SceneTest
         Assert.Empty(EngineHost.ScenesLoaded);
         Assert.False(menu.LoadingScene.activeSelf);
 
-        PlayerPrefs.SetInt("LoadLevel", 3);
-        menu.ButtonLoad();
+        for (int i = 1; i <= 7; i++)
+        {
+            PlayerPrefs.SetInt("LoadLevel", i);
+            menu.ButtonLoad();
+        }
         Assert.True(menu.LoadingScene.activeSelf);
-        EngineHost.Frame();
-        Assert.Equal(new[] { "Level3SpookyMansion" }, EngineHost.ScenesLoaded);
+        Assert.Equal(new[] { "Level2SCP173B", "Level4Pyramid", "Level3SpookyMansion", "Level5FnaF", "LevelFinal", "Level6Prison", "HomeBase" }, EngineHost.ScenesLoaded);
     }
 
     [Fact]

@@ -85,9 +85,10 @@ public class PDADatabaseTests : SceneTest
         Assert.Equal(2, QualitySettings.GetQualityLevel());
 
         rig.Control.TempAddAmount = 100;
+        rig.Control.TempTotalAmount = 50;
         rig.Log.MainMenu();
         EngineHost.Frame();
-        Assert.Equal(500, PlayerPrefs.GetInt("TotalCredits"));
+        Assert.Equal(450, PlayerPrefs.GetInt("TotalCredits"));
         Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
     }
 }

@@ -20,7 +20,9 @@ public class PlanetOrbitGameScriptTests : SceneTest
         Run(2.05f);
         Assert.True(orbit.SakuranboIntro.activeSelf);
         Assert.Single(orbit.GetComponent<AudioSource>().played);
-        Run(5f);
+        Run(4.8f);
+        Assert.False(fader.GetComponent<FaderScreen>().FadeToBlack);
+        Run(0.2f);
         Assert.True(fader.GetComponent<FaderScreen>().FadeToBlack);
         Assert.False(orbit.LoadingScreen.activeSelf);
         Run(2f);
@@ -35,7 +37,9 @@ public class PlanetOrbitGameScriptTests : SceneTest
         EngineHost.Frame();
         Assert.True(orbit.CameraFinal1.activeSelf && orbit.SakuranboOrbiting.activeSelf);
         Assert.False(orbit.CameraIntro.activeSelf || orbit.SparkyGroup.activeSelf || orbit.Logo.enabled);
-        Run(13.5f);
+        Run(13.2f);
+        Assert.False(orbit.CameraFinal2.activeSelf);
+        Run(0.3f);
         Assert.True(orbit.CameraFinal2.activeSelf);
         Assert.False(orbit.CameraFinal1.activeSelf);
         Run(4f);

@@ -28,7 +28,7 @@ public class PlayerControlTests : SceneTest
         LeftClick();
         Assert.False(far == null);
         Assert.Equal(0, PlayerPrefs.GetInt("RockBlue"));
-        far.transform.position = new Vector3(0, 1, 1.5f);
+        far.transform.position = new Vector3(0, 1, 2.4f);
         var clip = Clip(1);
         rig.Control.PickupSound = clip;
         LeftClick();
@@ -73,7 +73,7 @@ public class PlayerControlTests : SceneTest
         RightClick();
         Assert.Null(box.transform.parent);
 
-        box.transform.position = new Vector3(0, 1, 1.5f);
+        box.transform.position = new Vector3(0, 1, 2f);
         RightClick();
         Assert.Equal(rig.ItemPlacing.transform, box.transform.parent);
         Assert.Equal(rig.ItemPlacing.transform.position, box.transform.position);
@@ -101,6 +101,7 @@ public class PlayerControlTests : SceneTest
         PlayerPrefs.SetInt("RockBlue", 1);
         GameObject rock = At("RockBlue", 5), folder = At("FolderSpooky", 5, 3);
         At("Credit", 1.5f);
+        At("Credit", 1.5f);
         EngineHost.Frame();
         Run(0.2f);
         Assert.True(rock == null);
@@ -108,6 +109,7 @@ public class PlayerControlTests : SceneTest
         Assert.Equal("1/20", rig.Log.TotalNumber.text);
         Assert.Equal(1, rig.Log.ObjectScrolls.transform.childCount);
 
+        LeftClick();
         LeftClick();
         Assert.True(PlayerPrefs.GetInt("TotalCredits") > 500);
         Run(2.8f);

@@ -13,7 +13,7 @@ public class PlayerConversationsTests : SceneTest
         foreach (string t in new[] { "ButtonTop", "ButtonMiddle", "ButtonBottom" }) Text<Button>(t, t).gameObject.AddComponent<Image>();
         GameObject slender = Solid("Slenderman", "SlenderAnimated");
         Obj("Head", "Untagged", slender);
-        slender.transform.position = new Vector3(0, 1, 1.5f);
+        slender.transform.position = new Vector3(0, 1, 2.4f);
         slender.AddComponent<Animation>();
         slender.AddComponent<LookAtTargets>();
         var talk = slender.AddComponent<ConversationSlenderman>();

@@ -14,8 +14,10 @@ public class ProjectileHitTests : SceneTest
         shot.AddComponent<ProjectileHit>();
         var weapon = gun.AddComponent<WeaponFunction>();
         weapon.ProjectileSpawnPoint = gun; weapon.Projectile = shot; weapon.AnimatedPart = barrel;
-        GameObject drone = Solid("Drone"), wall = Solid("Wall");
-        drone.GetComponent<Collider>().isTrigger = wall.GetComponent<Collider>().isTrigger = true;
+        GameObject drone = Solid("Drone"), wall = Solid("Wall"), boss = Solid("Boss");
+        drone.GetComponent<Collider>().isTrigger = wall.GetComponent<Collider>().isTrigger = boss.GetComponent<Collider>().isTrigger = true;
+        var bossHealth = boss.AddComponent<EnemyHealth>();
+        bossHealth.EnemyHealthBar = Obj("Bar");
         var health = drone.AddComponent<EnemyHealthRegular>();
         health.Health = 20;
         health.DeathEffect = Obj("Spark");
@@ -28,8 +30,10 @@ public class ProjectileHitTests : SceneTest
             Assert.NotSame(shot, fired);
             EngineHost.Touch(fired, wall);
             EngineHost.Touch(fired, drone);
+            EngineHost.Touch(fired, boss);
         }
         Assert.Equal(0f, health.Health);
+        Assert.Equal(1998f, bossHealth.cur_Health);
         Run(0.5f);
         Assert.False(drone);
     }

@@ -67,6 +67,9 @@ public class SafeFunctionTests : SceneTest
         Assert.Equal("", display.text);
         Press(digits[2]);
         Assert.Equal("2", display.text);
+        digits[0].transform.position = new Vector3(0, 0, 1.5f);
+        Press(digits[0]);
+        Assert.Equal("2", display.text);
         Run(1f);
         Assert.Empty(door.GetComponent<AudioSource>().played);
     }

@@ -44,5 +44,6 @@ public class StargateButtonTests : SceneTest
         Scene(false);
         Assert.Null(unit.CodeEntered);
         Assert.True(button.GetComponent<Collider>().enabled);
+        Assert.Same(button.GetComponent<StargateButton>().StargateControllerNormal, button.GetComponent<Renderer>().material);
     }
 }
