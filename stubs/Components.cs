@@ -64,7 +64,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isPlaying => playing != null;
         public bool IsPlaying(string name) => playing == name;
         public bool Play(string name) { playing = this[name].name; return true; }
         public void CrossFade(string name) => Play(name);
@@ -107,7 +106,6 @@ namespace UnityEngine
     public class Light : Behaviour
     {
         public Color color = Color.white;
-        public float intensity = 1f;
     }
 
     public class Collider : Component
@@ -123,7 +121,6 @@ namespace UnityEngine
         public Collision(GameObject other) { gameObject = other; }
         public GameObject gameObject { get; }
         public Transform transform => gameObject.transform;
-        public Collider collider => gameObject.GetComponent<Collider>();
     }
 
     public class Rigidbody : Component
@@ -141,7 +138,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public float distance;
         public Transform transform => collider?.transform;
     }
 
@@ -171,7 +167,7 @@ namespace UnityEngine
                 if (near >= 0 && near <= far && near <= best)
                 {
                     best = (float)near;
-                    hitInfo = new RaycastHit { collider = c, distance = best };
+                    hitInfo = new RaycastHit { collider = c };
                 }
             }
             return hitInfo.collider != null;
@@ -239,7 +235,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => values[key] = value;
         public static float GetFloat(string key) => values.TryGetValue(key, out object v) && v is float f ? f : 0f;
         public static void SetFloat(string key, float value) => values[key] = value;
-        public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteAll() => values.Clear();
     }
 
@@ -391,7 +386,6 @@ namespace UnityEngine.UI
     {
         public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
-        public bool interactable = true;
     }
 
     public class Slider : Behaviour

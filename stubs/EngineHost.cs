@@ -110,10 +110,10 @@ namespace UnityEngine
             if (collider != null && collider.enabled && target.activeInHierarchy) target.SendMessage("OnMouseDown");
         }
 
-        /// <summary>A UI click: only an enabled, interactable button on an active object answers.</summary>
+        /// <summary>A UI click: only an enabled button on an active object answers.</summary>
         public static void Click(UI.Button button)
         {
-            if (button.enabled && button.interactable && button.gameObject.activeInHierarchy) button.onClick.Invoke();
+            if (button.enabled && button.gameObject.activeInHierarchy) button.onClick.Invoke();
         }
 
         /// <summary>Scenes loaded so far, in order.</summary>

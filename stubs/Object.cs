@@ -344,17 +344,12 @@ namespace UnityEngine
 
         public void StopAllCoroutines() => EngineHost.StopCoroutines(this);
 
-        public void Invoke(string methodName, float time) => EngineHost.AddInvoke(this, methodName, time, -1f);
-
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             EngineHost.AddInvoke(this, methodName, time, repeatRate);
 
         public void CancelInvoke() => EngineHost.CancelInvokes(this, null);
 
         public void CancelInvoke(string methodName) => EngineHost.CancelInvokes(this, methodName);
-
-        public bool IsInvoking(string methodName) =>
-            EngineHost.invokes.Any(i => i.owner == this && i.method == methodName && !i.cancelled);
     }
 
     public sealed class Coroutine : YieldInstruction
