@@ -13,9 +13,7 @@ public class ConversationSlendermanTests : SceneTest
     {
         rig = PlayerRig();
         slender = Solid("Slenderman", "SlenderAnimated");
-        foreach (string t in new[] { "SpeechCanvas", "SpeechWindow" }) Obj(t, t);
-        foreach (string t in new[] { "TextUsed", "ChoiceTextTop", "ChoiceTextMiddle", "ChoiceTextBottom" }) Text<Text>(t, t);
-        foreach (string t in new[] { "ButtonTop", "ButtonMiddle", "ButtonBottom" }) Text<Button>(t, t).gameObject.AddComponent<Image>();
+        SpeechUi();
         Obj("Head", "Untagged", slender);
         slender.transform.position = new Vector3(0, 1, 1.5f);
         slender.AddComponent<Animation>();

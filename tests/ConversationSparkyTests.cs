@@ -11,9 +11,7 @@ public class ConversationSparkyTests : SceneTest
     public ConversationSparkyTests()
     {
         rig = PlayerRig();
-        foreach (string t in new[] { "SpeechCanvas", "SpeechWindow" }) Obj(t, t);
-        foreach (string t in new[] { "TextUsed", "ChoiceTextTop", "ChoiceTextMiddle", "ChoiceTextBottom" }) Text<Text>(t, t);
-        foreach (string t in new[] { "ButtonTop", "ButtonMiddle", "ButtonBottom" }) Text<Button>(t, t).gameObject.AddComponent<Image>();
+        SpeechUi();
         GameObject sparky = Solid("Sparky", "SparkyAnimated");
         Obj("Head", "Untagged", sparky);
         sparky.transform.position = new Vector3(0, 1, 1.5f);

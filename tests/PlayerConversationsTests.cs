@@ -8,9 +8,7 @@ public class PlayerConversationsTests : SceneTest
     public void ClickOnSlendermanStartsHisSpeechAndASecondClickMeanwhileDoesNothing()
     {
         Rig rig = PlayerRig();
-        foreach (string t in new[] { "SpeechCanvas", "SpeechWindow" }) Obj(t, t);
-        foreach (string t in new[] { "TextUsed", "ChoiceTextTop", "ChoiceTextMiddle", "ChoiceTextBottom" }) Text<Text>(t, t);
-        foreach (string t in new[] { "ButtonTop", "ButtonMiddle", "ButtonBottom" }) Text<Button>(t, t).gameObject.AddComponent<Image>();
+        SpeechUi();
         GameObject slender = Solid("Slenderman", "SlenderAnimated");
         Obj("Head", "Untagged", slender);
         slender.transform.position = new Vector3(0, 1, 2.4f);

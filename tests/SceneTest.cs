@@ -40,6 +40,14 @@ public abstract class SceneTest
 
     protected static void Run(float seconds, float deltaTime = 0.1f) => EngineHost.Run(seconds, deltaTime);
 
+    /// <summary>The talk canvas, window, texts and choice buttons that the conversations look up by tag.</summary>
+    protected static void SpeechUi()
+    {
+        foreach (string t in new[] { "SpeechCanvas", "SpeechWindow" }) Obj(t, t);
+        foreach (string t in new[] { "TextUsed", "ChoiceTextTop", "ChoiceTextMiddle", "ChoiceTextBottom" }) Text<Text>(t, t);
+        foreach (string t in new[] { "ButtonTop", "ButtonMiddle", "ButtonBottom" }) Text<Button>(t, t).gameObject.AddComponent<Image>();
+    }
+
     /// <summary>The player as the levels have it: the Player with its controllers, and the main camera
     /// at eye height, looking along +z, with PlayerControl, PlayerConversations and LookAtTargets;
     /// the log canvas with PDADatabase and the tagged objects both look up.</summary>
