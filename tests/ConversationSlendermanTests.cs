@@ -12,12 +12,8 @@ public class ConversationSlendermanTests : SceneTest
     public ConversationSlendermanTests()
     {
         rig = PlayerRig();
-        slender = Solid("Slenderman", "SlenderAnimated");
+        slender = Talker("Slenderman", "SlenderAnimated", 1.5f);
         SpeechUi();
-        Obj("Head", "Untagged", slender);
-        slender.transform.position = new Vector3(0, 1, 1.5f);
-        slender.AddComponent<Animation>();
-        slender.AddComponent<LookAtTargets>();
         talk = slender.AddComponent<ConversationSlenderman>();
         talk.isInJail = true;
         talk.SlenderTalkingLong = talk.SlenderTalkingShort = new[] { Clip(1) };

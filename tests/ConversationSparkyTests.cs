@@ -12,11 +12,7 @@ public class ConversationSparkyTests : SceneTest
     {
         rig = PlayerRig();
         SpeechUi();
-        GameObject sparky = Solid("Sparky", "SparkyAnimated");
-        Obj("Head", "Untagged", sparky);
-        sparky.transform.position = new Vector3(0, 1, 1.5f);
-        sparky.AddComponent<Animation>();
-        sparky.AddComponent<LookAtTargets>();
+        GameObject sparky = Talker("Sparky", "SparkyAnimated", 1.5f);
         Obj("Jaw", "SparkyJaw").AddComponent<AnimationTalking>();
         talk = sparky.AddComponent<ConversationSparky>();
         talk.isInJail = true;

@@ -9,11 +9,7 @@ public class PlayerConversationsTests : SceneTest
     {
         Rig rig = PlayerRig();
         SpeechUi();
-        GameObject slender = Solid("Slenderman", "SlenderAnimated");
-        Obj("Head", "Untagged", slender);
-        slender.transform.position = new Vector3(0, 1, 2.4f);
-        slender.AddComponent<Animation>();
-        slender.AddComponent<LookAtTargets>();
+        GameObject slender = Talker("Slenderman", "SlenderAnimated", 2.4f);
         var talk = slender.AddComponent<ConversationSlenderman>();
         talk.isInJail = true;
         talk.SlenderTalkingLong = talk.SlenderTalkingShort = new[] { Clip(1) };

@@ -48,6 +48,17 @@ public abstract class SceneTest
         foreach (string t in new[] { "ButtonTop", "ButtonMiddle", "ButtonBottom" }) Text<Button>(t, t).gameObject.AddComponent<Image>();
     }
 
+    /// <summary>A character the player can talk to, z units ahead of the camera, with the head child the camera turns to.</summary>
+    protected static GameObject Talker(string name, string tag, float z)
+    {
+        GameObject character = Solid(name, tag);
+        Obj("Head", "Untagged", character);
+        character.transform.position = new Vector3(0, 1, z);
+        character.AddComponent<Animation>();
+        character.AddComponent<LookAtTargets>();
+        return character;
+    }
+
     /// <summary>The player as the levels have it: the Player with its controllers, and the main camera
     /// at eye height, looking along +z, with PlayerControl, PlayerConversations and LookAtTargets;
     /// the log canvas with PDADatabase and the tagged objects both look up.</summary>
