@@ -129,7 +129,7 @@ public class FnaFFunctionsFoxy : MonoBehaviour {
 
          isStageTwo = false;
 
-        } else if(MainLightButton.GetComponent<ActiveOnTrigger>().CanScareAway == true && isStageTwo == false)
+        } else if(MainLightButton.GetComponent<ActiveOnTrigger>().CanScareAway == false && isStageTwo == false)
         {
 
             isStageTwo = true;

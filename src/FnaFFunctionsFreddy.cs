@@ -125,7 +125,7 @@ public class FnaFFunctionsFreddy : MonoBehaviour {
 
          isStageTwo = false;
 
-        } else if(MainLightButton.GetComponent<ActiveOnTrigger>().CanScareAway == true && isStageTwo == false)
+        } else if(MainLightButton.GetComponent<ActiveOnTrigger>().CanScareAway == false && isStageTwo == false)
         {
 
             isStageTwo = true;

@@ -123,7 +123,7 @@ public class FnaFFunctionsPuppet : MonoBehaviour {
 
 			isStageTwo = false;
 
-		} else if(MainLightButton.GetComponent<ActiveOnTrigger>().CanScareAway == true && isStageTwo == false)
+		} else if(MainLightButton.GetComponent<ActiveOnTrigger>().CanScareAway == false && isStageTwo == false)
 		{
 
 			isStageTwo = true;

@@ -7,7 +7,7 @@ public class FnaFFunctionsFoxyTests : NightWatch
         var c = Obj("Foxy").AddComponent<FnaFFunctionsFoxy>();
         c.Foxys = Frames; c.FoxyKill = Kill;
         c.MainLightButton = Switch.gameObject; c.DoorButtonRight = Right.gameObject; c.DoorButtonLeft = Left.gameObject;
-        c.FirstDeplay = 1; c.TimeMin = c.TimeMax = 2;
+        c.FirstDeplay = 1; c.TimeMin = c.TimeMax = Stage;
     }
 
     [Fact]
@@ -18,4 +18,7 @@ public class FnaFFunctionsFoxyTests : NightWatch
 
     [Fact]
     public void TheLightScaresItBack() => Scared(Foxy);
+
+    [Fact]
+    public void LitAtBothStageTwoChecksItGoesBack() => LitTwice(Foxy);
 }

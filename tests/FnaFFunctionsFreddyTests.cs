@@ -7,7 +7,7 @@ public class FnaFFunctionsFreddyTests : NightWatch
         var c = Obj("Freddy").AddComponent<FnaFFunctionsFreddy>();
         c.Freddys = Frames; c.FreddyKill = Kill;
         c.MainLightButton = Switch.gameObject; c.DoorButtonRight = Right.gameObject; c.DoorButtonLeft = Left.gameObject;
-        c.FirstDeplay = 1; c.TimeMin = c.TimeMax = 2;
+        c.FirstDeplay = 1; c.TimeMin = c.TimeMax = Stage;
     }
 
     [Fact]
@@ -18,4 +18,7 @@ public class FnaFFunctionsFreddyTests : NightWatch
 
     [Fact]
     public void TheLightScaresItBack() => Scared(Freddy);
+
+    [Fact]
+    public void LitAtBothStageTwoChecksItGoesBack() => LitTwice(Freddy);
 }

@@ -7,7 +7,7 @@ public class FnaFFunctionsPuppetTests : NightWatch
         var c = Obj("Puppet").AddComponent<FnaFFunctionsPuppet>();
         c.Puppets = Frames; c.PuppetKill = Kill;
         c.MainLightButton = Switch.gameObject; c.DoorButtonRight = Right.gameObject; c.DoorButtonLeft = Left.gameObject;
-        c.FirstDeplay = 1; c.TimeMin = c.TimeMax = 2;
+        c.FirstDeplay = 1; c.TimeMin = c.TimeMax = Stage;
     }
 
     [Fact]
@@ -18,4 +18,7 @@ public class FnaFFunctionsPuppetTests : NightWatch
 
     [Fact]
     public void TheLightScaresItBack() => Scared(Puppet);
+
+    [Fact]
+    public void LitAtBothStageTwoChecksItGoesBack() => LitTwice(Puppet);
 }

@@ -15,6 +15,7 @@ public abstract class NightWatch : SceneTest
     protected ClockScript Clock;
     protected GameObject Robot, Kill;
     protected GameObject[] Cams, Spcs, Frames;
+    protected int Stage = 2;
 
     protected static GameObject[] Objs(string name, int n) => Array.ConvertAll(new GameObject[n], _ => Obj(name));
     protected static GameObject Off(string name) { GameObject go = Obj(name); go.SetActive(false); return go; }
@@ -137,6 +138,25 @@ public abstract class NightWatch : SceneTest
         Run(2);
         Assert.True(Frames[0].activeSelf);
         Assert.False(Frames[1].activeSelf);
+    }
+
+    /// <summary>With a stage two of 4 s (two light checks) and the light kept on through both, it goes back to
+    /// frame 0 and shows at no door.</summary>
+    protected void LitTwice(Action wire)
+    {
+        Stage = 4;
+        wire();
+        Run(5.1f);
+        Assert.True(Frames[1].activeSelf);
+        for (int on = 0; on < 5; on++)
+        {
+            Aim(); // on: a one-second scare window
+            Run(0.8f);
+            Input.PressMouseButton(0); // off, and on again next frame
+            EngineHost.Frame(0.001f);
+        }
+        Assert.True(Frames[0].activeSelf);
+        Assert.False(Frames[2].activeSelf || Frames[3].activeSelf);
     }
 }
 
