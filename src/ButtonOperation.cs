@@ -38,9 +38,8 @@ public class ButtonOperation : MonoBehaviour
 
     public void CheckSCPPosition()
     {
-        // The disabled collider does not gate this path, so while the monster stays within 1.5
-        // units a new press starts every 0.5 s.
-        if(Vector3.Distance(SCP173B.transform.position, this.gameObject.transform.position) <= 1.5f)
+        // Like a click, this waits for the collider that a press turns off until the door is done.
+        if(GetComponent<Collider>().enabled && Vector3.Distance(SCP173B.transform.position, this.gameObject.transform.position) <= 1.5f)
         {
             StartCoroutine(ButtonFunctioning());
         }

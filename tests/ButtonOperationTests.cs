@@ -71,8 +71,8 @@ public class ButtonOperationTests : SceneTest
         Run(2f);
         Assert.Empty(b.GetComponent<AudioSource>().played);
         creature.transform.position = new Vector3(0, 0, 1.5f);
-        Run(0.8f);
+        Run(1.8f);
         Assert.True(slide.isOpen);
-        Assert.Equal(new[] { b.DoorButtonSoundOn }, b.GetComponent<AudioSource>().played);
+        Assert.Equal(new[] { b.DoorButtonSoundOn }, b.GetComponent<AudioSource>().played); // one press while it stays near
     }
 }
