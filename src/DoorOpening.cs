@@ -147,7 +147,7 @@ public class DoorOpening : MonoBehaviour {
         }
         if(isSmallMetalDoor == true || isWoodenDoor == true)
         {
-            GetComponent<AudioSource>().PlayOneShot(DoorOpen);
+            GetComponent<AudioSource>().PlayOneShot(isOpen == false ? DoorOpen : DoorClose);
         }
     }
 }

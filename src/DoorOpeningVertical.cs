@@ -139,7 +139,7 @@ public class DoorOpeningVertical : MonoBehaviour {
         }
         if(isSmallMetalDoor == true || isWoodenDoor == true)
         {
-            GetComponent<AudioSource>().PlayOneShot(DoorOpen);
+            GetComponent<AudioSource>().PlayOneShot(isOpen == false ? DoorOpen : DoorClose);
         }
     }
 }
