@@ -121,9 +121,11 @@ public class Level2SCP173BScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The destination is set every frame even while the agent is disabled during the intro and
-		// the cutscene; the creature only chases once ScpAppears enables the agent.
-		SCP173BGroup.GetComponent<NavMeshAgent> ().destination = Player.transform.position;
+		// The destination is set every frame once ScpAppears enables the agent; during the intro
+		// and the cutscene it stays disabled.
+		if (SCP173BGroup.GetComponent<NavMeshAgent> ().isActiveAndEnabled) {
+			SCP173BGroup.GetComponent<NavMeshAgent> ().destination = Player.transform.position;
+		}
 	}
 
 	void TeleportSpawns()

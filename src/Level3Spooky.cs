@@ -215,12 +215,12 @@ public class Level3Spooky : MonoBehaviour
 	// Update is called once per frame
 	public void Update () {
         // During the cutscene the creature walks toward the shock camera so it approaches the
-        // shot. Once FollowCamera is cleared, it targets the player.
-        if (FollowCamera == true && SpookyUnit != null)
+        // shot. Once FollowCamera is cleared, it targets the player. A disabled agent gets none.
+        if (FollowCamera == true && SpookyUnit != null && SpookyUnit.GetComponent<NavMeshAgent>().isActiveAndEnabled)
         {
             SpookyUnit.GetComponent<NavMeshAgent>().destination = CameraSpookyShock.transform.position;
         }
-        else
+        else if (SpookyUnit.GetComponent<NavMeshAgent>().isActiveAndEnabled)
         {
             SpookyUnit.GetComponent<NavMeshAgent>().destination = Player.transform.position;
         }

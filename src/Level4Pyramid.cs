@@ -143,9 +143,12 @@ public class Level4Pyramid : MonoBehaviour
 
 	void Update () 
 	{
-		// The destination is set every frame, but the agent only moves after ShowCrushingScene
-		// enables it.
-		SCP173B.GetComponent<NavMeshAgent> ().destination = Gate.transform.position;
+		// The destination is set every frame once ShowCrushingScene enables the agent, until the
+		// creature is turned off.
+		if (SCP173B.GetComponent<NavMeshAgent> ().isActiveAndEnabled)
+		{
+			SCP173B.GetComponent<NavMeshAgent> ().destination = Gate.transform.position;
+		}
 	}
 	//Temporarily hands the view to the orbit camera and locks the player
 	public void TempDisable()
