@@ -693,11 +693,9 @@ public class PlayerControl : MonoBehaviour {
 	/// Every message shown goes through here to restart the hide timer.
 	/// </summary>
 	public void RemoteLogTimer() {
-		// StopAllCoroutines stops every coroutine on this component, not only the previous
-		// LogTimer, so a pickup shown within 0.1 s of a throw also cancels ThrowingItem before it
-		// clears isThrowing and PickedUpObject. The point is that only one hide timer runs, so a
-		// newer message is never hidden early by an older one.
-		StopAllCoroutines ();
-		StartCoroutine (LogTimer ());
+		// Stopping the previous LogTimer, and only it, leaves one hide timer running, so a newer
+		// message is never hidden early by an older one.
+		StopCoroutine ("LogTimer");
+		StartCoroutine ("LogTimer");
 	}
 }

@@ -170,9 +170,9 @@ namespace UnityEngine
             co.resumeTime = co.routine.Current is WaitForSeconds wait ? Time.current + wait.seconds : 0;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner)
+        internal static void StopCoroutines(MonoBehaviour owner, string methodName = null)
         {
-            foreach (Coroutine co in coroutines.Where(c => c.owner == owner).ToArray())
+            foreach (Coroutine co in coroutines.Where(c => c.owner == owner && (methodName == null || c.methodName == methodName)).ToArray())
             {
                 co.stopped = true;
                 coroutines.Remove(co);

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -342,6 +343,17 @@ namespace UnityEngine
             return co;
         }
 
+        /// <summary>Starts the named method's routine; only this form can be stopped by name.</summary>
+        public Coroutine StartCoroutine(string methodName)
+        {
+            var routine = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);
+            Coroutine co = StartCoroutine(routine);
+            if (co != null) co.methodName = methodName;
+            return co;
+        }
+
+        public void StopCoroutine(string methodName) => EngineHost.StopCoroutines(this, methodName);
+
         public void StopAllCoroutines() => EngineHost.StopCoroutines(this);
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
@@ -356,6 +368,7 @@ namespace UnityEngine
     {
         internal IEnumerator routine;
         internal MonoBehaviour owner;
+        internal string methodName;
         internal bool stopped;
         internal int resumeFrame;
         internal double resumeTime;
