@@ -99,7 +99,8 @@ public class SafeFunction : MonoBehaviour {
             {
                 if (isLocked)
                 {
-                    if (isButton)
+                    // Once the safe reads "Unlocked", digits add nothing more.
+                    if (isButton && CodeWindow.text != "Unlocked")
                     {
                         if (CodeWindow.text == "Locked")
                         {
