@@ -84,12 +84,12 @@ public class FaderScreen : MonoBehaviour
                 objectColor.a = fadeAmount;
                 UsedImage.color = objectColor;
 
-                // The snap to 0 changes only the local copy. The image keeps the last alpha
-                // written above, which is at most 0.02.
+                // Near the end the alpha snaps to 0.
                 if (objectColor.a <= 0.02f)
                 {
 
                     objectColor.a = 0;
+                    UsedImage.color = objectColor;
                     isUsed = false;
 
 
@@ -105,12 +105,12 @@ public class FaderScreen : MonoBehaviour
                 objectcolor.a = fadeAmount;
                 UsedImage.color = objectcolor;
 
-                // Same as the clear branch: the image keeps its last written alpha, which is at
-                // least 0.98.
+                // Same as the clear branch: near the end the alpha snaps to 1.
                 if (objectcolor.a >= 0.98f)
                 {
 
                     objectcolor.a = 1;
+                    UsedImage.color = objectcolor;
                     isUsed = false;
 
 
