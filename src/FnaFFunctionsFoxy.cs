@@ -35,9 +35,10 @@ public class FnaFFunctionsFoxy : MonoBehaviour {
 
 		GameMechanic = GameObject.FindWithTag ("GameMechanic");
 
-		// Awake is also called to restart a cycle. Stopping coroutines first keeps two cycles from
-		// running at once.
+		// Awake is also called to restart a cycle. Stopping coroutines and the light check first
+		// keeps two cycles from running at once.
 		StopAllCoroutines ();
+		CancelInvoke ("CheckingSystems");
 
 		StartCoroutine (TimeDelay ());
 
@@ -53,8 +54,7 @@ public class FnaFFunctionsFoxy : MonoBehaviour {
 
 			yield return new WaitForSeconds(FirstDeplay);
 
-			// Invokes already scheduled are not cancelled here. Only the kill check cancels
-			// CheckingSystems before calling Awake again.
+			// Awake has cancelled any earlier check, so only this one runs.
 			InvokeRepeating ("CheckingSystems", 1f, SecondsToCheck);
 
 		} else if (TempTimer == true)
@@ -95,7 +95,7 @@ public class FnaFFunctionsFoxy : MonoBehaviour {
 		isStageThree = false;
 
 		// Each creature gets its own light-check interval of about 2 seconds. Start reruns on
-		// restart, but an interval that is already scheduled keeps its old value.
+		// restart, and the check scheduled after it uses the new value.
 		SecondsToCheck = Random.Range (1.8f, 2.3f);
 
 	}

@@ -37,9 +37,10 @@ public class FnaFFunctionsFreddy : MonoBehaviour {
 
 		GameMechanic = GameObject.FindWithTag ("GameMechanic");
 
-		// Awake also restarts the cycle, so coroutines are stopped first to keep two cycles from
-		// running together.
+		// Awake also restarts the cycle, so coroutines and the light check are stopped first to
+		// keep two cycles from running together.
 		StopAllCoroutines ();
+		CancelInvoke ("CheckingSystems");
 
 		StartCoroutine (TimeDelay ());
 

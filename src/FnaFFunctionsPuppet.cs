@@ -36,8 +36,10 @@ public class FnaFFunctionsPuppet : MonoBehaviour {
 
 		GameMechanic = GameObject.FindWithTag ("GameMechanic");
 
-		// Awake also restarts the cycle, so running coroutines are stopped first.
+		// Awake also restarts the cycle, so running coroutines and the light check are stopped
+		// first.
 		StopAllCoroutines ();
+		CancelInvoke ("CheckingSystems");
 
 		StartCoroutine (TimeDelay ());
 
