@@ -255,8 +255,7 @@ public class ConversationSparky : MonoBehaviour {
 	IEnumerator JailIntroSpeech()
 	{
 		DisablePlayer ();
-		// Each AnimationSparkyTalking call starts its own loop; this one and the one below run
-		// together until EnablePlayer stops them.
+		// The talking loop started here runs until EnablePlayer stops it.
 		AnimationSparkyTalking ();
 		
 		SpeechCanvas.SetActive (true);
@@ -266,7 +265,6 @@ public class ConversationSparky : MonoBehaviour {
 		// choice.
 		if (AllJailChoices == false)
 		{
-			AnimationSparkyTalking ();
 			ToldAboutChoices = true;
 			TextUsed.text = "......";
 			

@@ -28,8 +28,8 @@ public class DestroyOverTime : MonoBehaviour {
     {
 		if (isDestroyBarrier == true)
 		{
-			// Destroys the other object's root of the hit transform, not this one, so the barrier
-			// persists.
+			// Destroys the object that hit it (its rigidbody's, else its collider's), not this one,
+			// so the barrier persists.
 			Destroy(hit.transform.gameObject);
 		}
     }
