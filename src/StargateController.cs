@@ -362,6 +362,14 @@ public class StargateController : MonoBehaviour {
         // by itself 55 seconds later.
         GateDialing = false;
         yield return new WaitForSeconds(55);
+        foreach (GameObject Lock in Locks)
+        {
+            Lock.GetComponent<Renderer>().material = LockGlowOrange;
+        }
+        foreach (GameObject Brace in Braces)
+        {
+            Brace.GetComponent<Renderer>().material = LockGlowOrange;
+        }
         gameObject.GetComponent<StargateController>().GateActive = false;
         Stargate.GetComponent<AudioSource>().Stop();
         Stargate.GetComponent<AudioSource>().PlayOneShot(StargateClosing);

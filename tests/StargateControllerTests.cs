@@ -99,6 +99,7 @@ public class StargateControllerTests : SceneTest
         Run(10f);
         Assert.False(water.activeSelf);
         Assert.Contains(gate.StargateClosing, ambient.GetComponent<AudioSource>().played);
+        Assert.All(locks, l => Assert.Same(gate.LockGlowOrange, l.GetComponent<Renderer>().material));
         unit.CodeEntered = "147";
         Inspector.Click(gate.gameObject);
         Run(20f);
