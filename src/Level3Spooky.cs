@@ -337,7 +337,7 @@ public class Level3Spooky : MonoBehaviour
                 // Only one generated room exists at a time. The previous one is destroyed before
                 // the next is built at the same spawn point.
                 Destroy(RoomUsed);
-                RoomUsed = Instantiate(SpookyCobbleRooms[CountRoom], RoomSpawnLocation.transform.position, Player.transform.rotation) as GameObject;
+                RoomUsed = Instantiate(SpookyCobbleRooms[CountRoom], RoomSpawnLocation.transform.position, Player.transform.rotation);
                 // The room spawns with the player's rotation and is then turned 180 degrees, so it
                 // faces back toward the player.
                 RoomUsed.transform.Rotate(0, 180f, 0);
@@ -347,7 +347,7 @@ public class Level3Spooky : MonoBehaviour
                 RenderSettings.ambientIntensity = 2.00f;
                 CountRoom = Random.Range(0, SpookyCastleRooms.Length);
                 Destroy(RoomUsed);
-                RoomUsed = Instantiate(SpookyCastleRooms[CountRoom], RoomSpawnLocation.transform.position, Player.transform.rotation) as GameObject;
+                RoomUsed = Instantiate(SpookyCastleRooms[CountRoom], RoomSpawnLocation.transform.position, Player.transform.rotation);
                 RoomUsed.transform.Rotate(0, 180f, 0);
             }
 
@@ -581,7 +581,7 @@ public class Level3Spooky : MonoBehaviour
     {
         // Each call replaces SpecimenCalled, so only the most recently spawned specimen is kept
         // there.
-        SpecimenCalled = Instantiate(Specimen2, Location1.transform.position, Location1.transform.rotation) as GameObject;
+        SpecimenCalled = Instantiate(Specimen2, Location1.transform.position, Location1.transform.rotation);
         SpecimenCalled.GetComponent<NavMeshAgent>().enabled = true;
         // The spawned specimen is driven by its NavMeshAgent, not by manual movement.
         SpecimenCalled.GetComponent<SpecimenAI>().IsManualMovement = false;
@@ -590,7 +590,7 @@ public class Level3Spooky : MonoBehaviour
 
     public void GenerateSpecimen4()
     {
-        SpecimenCalled = Instantiate(Specimen4, Location2.transform.position, Location2.transform.rotation) as GameObject;
+        SpecimenCalled = Instantiate(Specimen4, Location2.transform.position, Location2.transform.rotation);
         SpecimenCalled.GetComponent<NavMeshAgent>().enabled = true;
         SpecimenCalled.GetComponent<SpecimenAI>().IsManualMovement = false;
         SpecimenCalled.GetComponent<Animation>().CrossFade("ArmRaised");
@@ -598,7 +598,7 @@ public class Level3Spooky : MonoBehaviour
 
     public void GenerateSpecimen8()
     {
-        SpecimenCalled = Instantiate(Specimen8, Location3.transform.position, Location3.transform.rotation) as GameObject;
+        SpecimenCalled = Instantiate(Specimen8, Location3.transform.position, Location3.transform.rotation);
         SpecimenCalled.GetComponent<NavMeshAgent>().enabled = true;
         SpecimenCalled.GetComponent<SpecimenAI>().IsManualMovement = false;
         // Specimen8 starts in the attack animation at double speed instead of raising its arm.

@@ -132,7 +132,7 @@ public class Level4Pyramid : MonoBehaviour
 		//Generate the cubes
 		foreach (GameObject cubes in CubeGenerator) 
 		{
-			GameObject cubesClones2 = Instantiate (SandCubePrefab, cubes.transform.position, cubes.transform.rotation) as GameObject;
+			GameObject cubesClones2 = Instantiate (SandCubePrefab, cubes.transform.position, cubes.transform.rotation);
 			// The integer overload is used, so each axis gets a whole-degree angle from 20 to 299.
 			cubesClones2.transform.eulerAngles = new Vector3 (Random.Range (20, 300), Random.Range (20, 300), Random.Range (20, 300));
 			// The integer overload gives a scale of 3, 4 or 5 on each axis, independently, so

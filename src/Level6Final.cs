@@ -468,7 +468,7 @@ public class Level6Final : MonoBehaviour
             GameObject SpawnPointChosen = SpookyRippleSpawns[index];
 
             GameObject SpawnRippleUnit;
-            SpawnRippleUnit = Instantiate(SpookyRipplePrefab, SpawnPointChosen.transform.position, SpawnPointChosen.transform.rotation) as GameObject;
+            SpawnRippleUnit = Instantiate(SpookyRipplePrefab, SpawnPointChosen.transform.position, SpawnPointChosen.transform.rotation);
 
             // A pitch of 0.9 to 1.1 keeps overlapping ripple sounds from being identical.
             SpawnRippleUnit.GetComponent<AudioSource>().pitch = Random.Range(0.9f, 1.1f);
@@ -510,9 +510,9 @@ public class Level6Final : MonoBehaviour
 
             GameObject ExplosionPoint;
             ExplosionPoint = SpookyExplosionPoints[Random.Range(0, SpookyExplosionPoints.Length)];
-            SparkyProjectile = Instantiate(Sparkyv1ProjectilePrefab, ExplosionPoint.transform.position, ExplosionPoint.transform.rotation) as GameObject;
+            SparkyProjectile = Instantiate(Sparkyv1ProjectilePrefab, ExplosionPoint.transform.position, ExplosionPoint.transform.rotation);
             GameObject Child;
-            Child = Instantiate(TargetTrackerPrefab, SparkyProjectile.transform.position, SparkyProjectile.transform.rotation) as GameObject;
+            Child = Instantiate(TargetTrackerPrefab, SparkyProjectile.transform.position, SparkyProjectile.transform.rotation);
 
             // The tracker is scaled before parenting, so it keeps half its size in world space
             // under the projectile.

@@ -74,15 +74,15 @@ public class PDADatabase : MonoBehaviour
 	{ 
 		// Tag lookups find active objects only, so every tagged object must be active when Awake
 		// runs. A missing tag leaves its field null.
-		TextBackground 	= GameObject.FindWithTag("TextBackground") as GameObject;
-		PDAScreen 		= GameObject.FindWithTag("PDAScreen") as GameObject;
-		FaderCanvas		= GameObject.FindWithTag("FaderCanvas") as GameObject;
-		Player 			= GameObject.FindWithTag ("Player") as GameObject;
-		MainCamera		= GameObject.FindWithTag ("MainCamera") as GameObject;
-		Crosshair 		= GameObject.FindWithTag ("CrosshairDot") as GameObject;
-		// The cast and GetComponent run straight on the lookup result, so a missing
-		// "GameVolumeSlider" tag throws here.
-		GameVolumeSlider 		= (GameObject.FindWithTag("GameVolumeSlider") as GameObject).GetComponent<Slider>();
+		TextBackground 	= GameObject.FindWithTag("TextBackground");
+		PDAScreen 		= GameObject.FindWithTag("PDAScreen");
+		FaderCanvas		= GameObject.FindWithTag("FaderCanvas");
+		Player 			= GameObject.FindWithTag ("Player");
+		MainCamera		= GameObject.FindWithTag ("MainCamera");
+		Crosshair 		= GameObject.FindWithTag ("CrosshairDot");
+		// GetComponent runs straight on the lookup result, so a missing "GameVolumeSlider" tag
+		// throws here.
+		GameVolumeSlider 		= GameObject.FindWithTag("GameVolumeSlider").GetComponent<Slider>();
 	}
 
 	/*START*/
@@ -99,7 +99,7 @@ public class PDADatabase : MonoBehaviour
 		// Setting the slider value here can fire its change event, which calls VolumeChange and
 		// writes back the same value.
 		GameVolumeSlider.GetComponent<Slider>().value 	= PlayerPrefs.GetFloat("GameVolumeControl");
-		CreditText 				= (GameObject.FindWithTag("CreditText") as GameObject).GetComponent<Text>();
+		CreditText 				= GameObject.FindWithTag("CreditText").GetComponent<Text>();
 
 		isPDAOpen 				= false;
 		TextWindow.text 		= "Accessing...";
@@ -252,7 +252,7 @@ public class PDADatabase : MonoBehaviour
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
 		// The button is spawned at the scroll anchor's world position and rotation, then moved
 		// down from there.
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		// Assigning parent keeps the world position. The scale is then reset to 1 because the
 		// spawn under a scaled canvas can pick up a different scale.
 		ButtonHolder.transform.parent = PDAScreen.transform; 
@@ -288,7 +288,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -313,7 +313,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -339,7 +339,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -362,7 +362,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -385,7 +385,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -407,7 +407,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -429,7 +429,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -452,7 +452,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -474,7 +474,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -496,7 +496,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -518,7 +518,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -541,7 +541,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -563,7 +563,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -585,7 +585,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -607,7 +607,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -629,7 +629,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -651,7 +651,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -673,7 +673,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);
@@ -695,7 +695,7 @@ public class PDADatabase : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("PDAButtons", PlayerPrefs.GetInt("PDAButtons") + 1);
 		ButtonCount 			= PlayerPrefs.GetInt("PDAButtons");
-		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation) as Button;
+		ButtonHolder = Instantiate(ButtonPrefab, ObjectScrolls.transform.position, ObjectScrolls.transform.rotation);
 		ButtonHolder.transform.parent = PDAScreen.transform; 
 		ButtonHolder.GetComponent<RectTransform>().localScale = new Vector3 (1,1,1);
 		ButtonHolder.transform.Translate(0, -(ButtonCount * 35), 0);

@@ -604,7 +604,7 @@ public class PlayerControl : MonoBehaviour {
 
 					// The copy is made after the collider is turned off and the blue material is
 					// set, so the copy on the screen looks pressed and cannot be clicked.
-					TempScreenShow = Instantiate (DetectedObject, ScreenShowPos.transform.position, ScreenShowPos.transform.rotation) as GameObject;
+					TempScreenShow = Instantiate (DetectedObject, ScreenShowPos.transform.position, ScreenShowPos.transform.rotation);
 					TempScreenShow.transform.localScale = new Vector3 (4, 4, 4);
 				}
 				if (hit.transform.tag == "StargateShield" && InLevel4 == true) {

@@ -10,7 +10,7 @@ public class SparkyPassiveHit : MonoBehaviour {
         // 0.2 volume.
         if (hit.gameObject.tag == "Sakuranbo")
         {
-            GameObject Bomb = (GameObject)Instantiate(ExplosivePrefab, gameObject.transform.position, gameObject.transform.rotation);
+            GameObject Bomb = Instantiate(ExplosivePrefab, gameObject.transform.position, gameObject.transform.rotation);
             Bomb.GetComponent<AudioSource>().volume = 0.2f;
         }
     }

@@ -35,7 +35,7 @@ public class SpookyRoomSpecimenGenerator : MonoBehaviour
         if (GameMechanic.GetComponent<Level3Spooky>().RoomNumber < 2079)
         {
             yield return new WaitForSeconds(1);
-            GameObject SpecimenChosen = (GameObject)Instantiate(Specimens[Random.Range(0, Specimens.Length)], transform.position, transform.rotation);
+            GameObject SpecimenChosen = Instantiate(Specimens[Random.Range(0, Specimens.Length)], transform.position, transform.rotation);
             SpecimenChosen.transform.localEulerAngles = new Vector3(0, 180, 0);
             // The new creature is placed at the origin just above the floor, facing 180 degrees,
             // whatever the spawner's own position.
