@@ -28,10 +28,9 @@ public class AnimationTalking : MonoBehaviour
             if (isOpening)
             {
                 transform.Rotate(0, 0, Speed);
-                Vector3 valrot = this.transform.localEulerAngles;
                 // localEulerAngles reports z in the range [0, 360), so these limits assume the
                 // swing never crosses 0.
-                if (valrot.z >= OpenedPosition.z)
+                if (transform.localEulerAngles.z >= OpenedPosition.z)
                 {
                     isOpening = false;
                 }

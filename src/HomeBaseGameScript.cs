@@ -153,11 +153,9 @@ public class HomeBaseGameScript : MonoBehaviour
         if (WarpCounter < 6)
         {
 
-            GameObject randomSpawn;
-
             // Int Range excludes the length, so any spawn point can be picked. The array must not
             // be empty.
-            randomSpawn = WarpSpawnPoint[Random.Range(0, WarpSpawnPoint.Length)];
+            GameObject randomSpawn = WarpSpawnPoint[Random.Range(0, WarpSpawnPoint.Length)];
             Instantiate(WarpingPrefab, randomSpawn.transform.position, randomSpawn.transform.rotation);
 
             WarpCounter++;

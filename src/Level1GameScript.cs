@@ -365,22 +365,22 @@ public class Level1GameScript : MonoBehaviour
         // Random.Range with ints excludes the upper bound, so each index is valid; WarpSpawnPoint
         // must not be empty or the indexing throws. Points may repeat across the six warps.
         int WarpPointSelected = Random.Range(0, WarpSpawnPoint.Length);
-        GameObject Warping1 = Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
+        Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
         yield return new WaitForSeconds(0.2f);
         WarpPointSelected = Random.Range(0, WarpSpawnPoint.Length);
-        GameObject Warping2 = Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
+        Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
         yield return new WaitForSeconds(0.2f);
         WarpPointSelected = Random.Range(0, WarpSpawnPoint.Length);
-        GameObject Warping3 = Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
+        Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
         yield return new WaitForSeconds(0.2f);
         WarpPointSelected = Random.Range(0, WarpSpawnPoint.Length);
-        GameObject Warping4 = Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
+        Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
         yield return new WaitForSeconds(0.2f);
         WarpPointSelected = Random.Range(0, WarpSpawnPoint.Length);
-        GameObject Warping5 = Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
+        Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
         yield return new WaitForSeconds(0.2f);
         WarpPointSelected = Random.Range(0, WarpSpawnPoint.Length);
-        GameObject Warping6 = Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
+        Instantiate(WarpingPrefab, WarpSpawnPoint[WarpPointSelected].transform.position, WarpSpawnPoint[WarpPointSelected].transform.rotation);
         PlayerCanvas.SetActive(false);
         MainCamera.SetActive(true);
         CameraPanning.SetActive(true);

@@ -196,10 +196,8 @@ public class Level6Final : MonoBehaviour
     {
         if (WarpCounter < 6)
         {
-            GameObject WarpSpawn;
-            WarpSpawn = WarpSpawnPoint[Random.Range(0, WarpSpawnPoint.Length)];
-            GameObject Warping;
-            Warping = Instantiate(WarpingPrefab, WarpSpawn.transform.position, WarpSpawn.transform.rotation);
+            GameObject WarpSpawn = WarpSpawnPoint[Random.Range(0, WarpSpawnPoint.Length)];
+            Instantiate(WarpingPrefab, WarpSpawn.transform.position, WarpSpawn.transform.rotation);
             WarpCounter++;
             if (WarpCounter >= 6)
             {
@@ -305,8 +303,7 @@ public class Level6Final : MonoBehaviour
         WeaponCamera1.SetActive(true);
 
         yield return new WaitForSeconds(0.5f);
-        GameObject Warping;
-        Warping = Instantiate(WarpingPrefab, WeaponCube.transform.position, WeaponCube.transform.rotation);
+        Instantiate(WarpingPrefab, WeaponCube.transform.position, WeaponCube.transform.rotation);
 
         yield return new WaitForSeconds(0.5f);
         Weapon.SetActive(true);
@@ -423,10 +420,8 @@ public class Level6Final : MonoBehaviour
 
     void FinalExplosions()
     {
-        GameObject ExplosionPoint;
-        ExplosionPoint = SpookyExplosionPoints[Random.Range(0, SpookyExplosionPoints.Length)];
-        GameObject Explosions;
-        Explosions = Instantiate(ExplosionPrefabs, ExplosionPoint.transform.position, ExplosionPoint.transform.rotation);
+        GameObject ExplosionPoint = SpookyExplosionPoints[Random.Range(0, SpookyExplosionPoints.Length)];
+        GameObject Explosions = Instantiate(ExplosionPrefabs, ExplosionPoint.transform.position, ExplosionPoint.transform.rotation);
         // A spatial blend of 0 plays the explosion as 2D audio, at full volume wherever the camera
         // is.
         Explosions.GetComponent<AudioSource>().spatialBlend = 0f;
@@ -467,8 +462,7 @@ public class Level6Final : MonoBehaviour
             int index = Random.Range(0, SpookyRippleSpawns.Length);
             GameObject SpawnPointChosen = SpookyRippleSpawns[index];
 
-            GameObject SpawnRippleUnit;
-            SpawnRippleUnit = Instantiate(SpookyRipplePrefab, SpawnPointChosen.transform.position, SpawnPointChosen.transform.rotation);
+            GameObject SpawnRippleUnit = Instantiate(SpookyRipplePrefab, SpawnPointChosen.transform.position, SpawnPointChosen.transform.rotation);
 
             // A pitch of 0.9 to 1.1 keeps overlapping ripple sounds from being identical.
             SpawnRippleUnit.GetComponent<AudioSource>().pitch = Random.Range(0.9f, 1.1f);
@@ -508,11 +502,9 @@ public class Level6Final : MonoBehaviour
         {
             NumberToMake = NumberToMake - 1;
 
-            GameObject ExplosionPoint;
-            ExplosionPoint = SpookyExplosionPoints[Random.Range(0, SpookyExplosionPoints.Length)];
+            GameObject ExplosionPoint = SpookyExplosionPoints[Random.Range(0, SpookyExplosionPoints.Length)];
             SparkyProjectile = Instantiate(Sparkyv1ProjectilePrefab, ExplosionPoint.transform.position, ExplosionPoint.transform.rotation);
-            GameObject Child;
-            Child = Instantiate(TargetTrackerPrefab, SparkyProjectile.transform.position, SparkyProjectile.transform.rotation);
+            GameObject Child = Instantiate(TargetTrackerPrefab, SparkyProjectile.transform.position, SparkyProjectile.transform.rotation);
 
             // The tracker is scaled before parenting, so it keeps half its size in world space
             // under the projectile.

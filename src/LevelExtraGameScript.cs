@@ -139,10 +139,8 @@ public class LevelExtraGameScript : MonoBehaviour
     {
         if (WarpCounter < 6)
         {
-            GameObject WarpSpawn;
-            WarpSpawn = WarpSpawnPoint[Random.Range(0, WarpSpawnPoint.Length)];
-            GameObject Warping;
-            Warping = Instantiate(WarpingPrefab, WarpSpawn.transform.position, WarpSpawn.transform.rotation);
+            GameObject WarpSpawn = WarpSpawnPoint[Random.Range(0, WarpSpawnPoint.Length)];
+            Instantiate(WarpingPrefab, WarpSpawn.transform.position, WarpSpawn.transform.rotation);
             WarpCounter++;
             if (WarpCounter >= 6)
             {
