@@ -42,12 +42,12 @@ public class ActiveOnTrigger : MonoBehaviour {
 			if (isLevelFnaF)
 			{
 				gameObject.GetComponent<Renderer>().material = GlowOn;
-				GameObject Player = GameObject.FindWithTag("PowerUsage");
-				Player.GetComponent<PowerUsage>().TimeDrain -= 1;
-				Player.GetComponent<PowerUsage>().UsageDrain += 0.1f;
+				GameObject PowerUsageUnit = GameObject.FindWithTag("PowerUsage");
+				PowerUsageUnit.GetComponent<PowerUsage>().TimeDrain -= 1;
+				PowerUsageUnit.GetComponent<PowerUsage>().UsageDrain += 0.1f;
 				// The usage bar's x-scale is UsageDrain itself, so each extra lit switch widens it
 				// by 0.1.
-				Player.GetComponent<PowerUsage>().UsageLevel.transform.localScale = new Vector3(Player.GetComponent<PowerUsage>().UsageDrain, 1f, 1f);
+				PowerUsageUnit.GetComponent<PowerUsage>().UsageLevel.transform.localScale = new Vector3(PowerUsageUnit.GetComponent<PowerUsage>().UsageDrain, 1f, 1f);
 				StartCoroutine(CanScarefnaf());
 			}
 			if (isLeftButton)
@@ -82,10 +82,10 @@ public class ActiveOnTrigger : MonoBehaviour {
 			if(isLevelFnaF)
 			{
 				gameObject.GetComponent<Renderer>().material = GlowOff;
-				GameObject Player = GameObject.FindWithTag("PowerUsage");
-				Player.GetComponent<PowerUsage>().TimeDrain += 1;
-				Player.GetComponent<PowerUsage>().UsageDrain -= 0.1f;
-				Player.GetComponent<PowerUsage>().UsageLevel.transform.localScale = new Vector3(Player.GetComponent<PowerUsage>().UsageDrain, 1f, 1f);
+				GameObject PowerUsageUnit = GameObject.FindWithTag("PowerUsage");
+				PowerUsageUnit.GetComponent<PowerUsage>().TimeDrain += 1;
+				PowerUsageUnit.GetComponent<PowerUsage>().UsageDrain -= 0.1f;
+				PowerUsageUnit.GetComponent<PowerUsage>().UsageLevel.transform.localScale = new Vector3(PowerUsageUnit.GetComponent<PowerUsage>().UsageDrain, 1f, 1f);
 				// This ends the one-second scare window early if the switch is turned off first.
 				// It also stops any other coroutine on this component.
 				StopAllCoroutines();

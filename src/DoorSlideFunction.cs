@@ -14,9 +14,9 @@ public class DoorSlideFunction : MonoBehaviour {
     public float OpenedPositionY;
     public float MoveSpeed;
     /// <summary>
-    /// isOpened means the door is currently moving; DoorOpened is the target state, true for open.
+    /// isMoving is set while the door slides; DoorOpened is the target state, true for open.
     /// </summary>
-    private bool isOpened;
+    private bool isMoving;
     private bool DoorOpened;
     public bool isLocked;//When true, game can use another game script access to override and unlock the door.
     public bool isButtonOperated;
@@ -25,14 +25,14 @@ public class DoorSlideFunction : MonoBehaviour {
         Player = GameObject.FindWithTag("Player");
         PosZ = gameObject.transform.localPosition.z;
         PosY = gameObject.transform.localPosition.y;
-        isOpened = false;
+        isMoving = false;
         DoorOpened = false;
 	}//Basically when using a button game object to operate this door game object.
     public void Update()
     {
         if(isHorizontal == true && isLocked == false)
         {
-            if(isOpened == true && DoorOpened == true)
+            if(isMoving == true && DoorOpened == true)
             {
                 // Opening along z moves in negative z, so OpenedPositionZ must be below the start
                 // position.
@@ -40,25 +40,25 @@ public class DoorSlideFunction : MonoBehaviour {
                 Vector3 Position = gameObject.transform.localPosition;
                 if (Position.z <= OpenedPositionZ)
                 {
-                    isOpened = false;
+                    isMoving = false;
                     // Snapping removes the overshoot of the last frame.
                     gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, OpenedPositionZ);
                 }
             }
-            else if (isOpened == true && DoorOpened == false)
+            else if (isMoving == true && DoorOpened == false)
             {
                 gameObject.transform.Translate(0f, 0f, MoveSpeed * Time.deltaTime);
                 Vector3 Position = gameObject.transform.localPosition;
                 if (Position.z >= PosZ)
                 {
-                    isOpened = false;
+                    isMoving = false;
                     gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, PosZ);
                 }
             }
         }
         if(isVertical == true && isLocked == false)
         {
-            if (isOpened == true && DoorOpened == true)
+            if (isMoving == true && DoorOpened == true)
             {
                 // Opening along y moves upward, so OpenedPositionY must be above the start
                 // position.
@@ -66,17 +66,17 @@ public class DoorSlideFunction : MonoBehaviour {
                 Vector3 Position = gameObject.transform.localPosition;
                 if (Position.y >= OpenedPositionY)
                 {
-                    isOpened = false;
+                    isMoving = false;
                     gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, OpenedPositionY, gameObject.transform.localPosition.z);
                 }
             }
-            else if (isOpened == true && DoorOpened == false)
+            else if (isMoving == true && DoorOpened == false)
             {
                 gameObject.transform.Translate(0f, -MoveSpeed * Time.deltaTime, 0f);
                 Vector3 Position = gameObject.transform.localPosition;
                 if (Position.y <= PosY)
                 {
-                    isOpened = false;
+                    isMoving = false;
                     gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, PosY, gameObject.transform.localPosition.z);
                 }
             }
@@ -97,14 +97,14 @@ public class DoorSlideFunction : MonoBehaviour {
         {
             if (DoorOpened == false)
             {
-                isOpened = true;
+                isMoving = true;
                 DoorOpened = true;
                 // Restarts the door's own AudioSource on every toggle.
                 gameObject.GetComponent<AudioSource>().Play();
             }
             else if (DoorOpened == true)
             {
-                isOpened = true;
+                isMoving = true;
                 DoorOpened = false;
                 gameObject.GetComponent<AudioSource>().Play();
             }
@@ -117,13 +117,13 @@ public class DoorSlideFunction : MonoBehaviour {
     {
         if(DoorOpened == false && isLocked == false)
         {
-            isOpened = true;
+            isMoving = true;
             DoorOpened = true;
             gameObject.GetComponent<AudioSource>().Play();
         }
         else if (DoorOpened == true && isLocked == false)
         {
-            isOpened = true;
+            isMoving = true;
             DoorOpened = false;
             gameObject.GetComponent<AudioSource>().Play();
         }

@@ -215,8 +215,8 @@ public class Level4Pyramid : MonoBehaviour
 		{
 			// The integer Random.Range excludes its upper bound, so every index of WarpSpawnPoint
 			// can be picked. An empty array throws here.
-			GameObject Clones = WarpSpawnPoint[Random.Range(0, WarpSpawnPoint.Length)];
-			Instantiate(WarpingPrefab, Clones.transform.position, Clones.transform.rotation);
+			GameObject WarpSpawn = WarpSpawnPoint[Random.Range(0, WarpSpawnPoint.Length)];
+			Instantiate(WarpingPrefab, WarpSpawn.transform.position, WarpSpawn.transform.rotation);
 			WarpCounter++;
 			if (WarpCounter >= 6)
 			{

@@ -281,15 +281,15 @@ public class Level5FnaF : MonoBehaviour
         {
             TempEnemy.SetActive(false);
         }
-        foreach (GameObject TempButton in LightGroup)
+        foreach (GameObject TempLight in LightGroup)
         {
             // These objects are destroyed rather than hidden. They come back only because the
             // level reloads afterwards.
-            Destroy(TempButton);
+            Destroy(TempLight);
         }
-        foreach (GameObject TempButton in ObjectsToDestroy)
+        foreach (GameObject TempObject in ObjectsToDestroy)
         {
-            Destroy(TempButton);
+            Destroy(TempObject);
         }
         foreach (GameObject TempButton in ButtonsToDestroy)
         {
