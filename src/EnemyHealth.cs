@@ -14,7 +14,7 @@ public class EnemyHealth : MonoBehaviour {
     public bool isMultipleTextureUse;
     // Use this for initialization
     void Start () {
-        // Overrides any Inspector value; the regeneration cap at 2000 assumes this number.
+        // Overrides any Inspector value; regeneration stops at this cap.
         max_Health = 2000f;
         GameMechanic = GameObject.FindWithTag("GameMechanic");
         cur_Health = max_Health;
@@ -43,7 +43,7 @@ public class EnemyHealth : MonoBehaviour {
     }
     void HealthUpdate()
     {//Regeneration, goes every half a second.
-        if (cur_Health < 2000 && cur_Health > 0)
+        if (cur_Health < max_Health && cur_Health > 0)
         {
             // Regenerates 2 points per second, so steady damage must exceed that to make progress.
             cur_Health = cur_Health + 1;
