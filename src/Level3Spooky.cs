@@ -450,8 +450,8 @@ public class Level3Spooky : MonoBehaviour
         GetComponent<AudioSource>().PlayOneShot(PowerFailed);
         PDACanvas.GetComponent<PDADatabase>().isDisabled = true;
         yield return new WaitForSeconds(0.5f);
-        // Only the CharacterController is disabled here, and lines 491 and 492 restore it and the
-        // PDA when the cutscene ends.
+        // Only the CharacterController is disabled here, and the end of SpookyHunt restores it and
+        // the PDA when the cutscene ends.
         Player.GetComponent<CharacterController>().enabled = false;
         CameraSpookyRotate.SetActive(true);
         CameraSpookyZoom.SetActive(false);
@@ -522,8 +522,8 @@ public class Level3Spooky : MonoBehaviour
         yield return new WaitForSeconds(4f);
         CameraSpookyRotate.SetActive(false);
         CameraSpookyZoom.SetActive(false);
-        // Only the Camera component is turned off here, not its GameObject, so the speed change in
-        // line 472 can turn the view back on with the object still active.
+        // Only the Camera component is turned off here, not its GameObject, so the RisingOthers
+        // shot below can turn the view back on with the object still active.
         CameraSpookyShock.GetComponent<Camera>().enabled = false;
         CameraSpooky3D.SetActive(true);
         MainCamera.SetActive(false);
